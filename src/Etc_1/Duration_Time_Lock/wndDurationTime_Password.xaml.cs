@@ -1,0 +1,64 @@
+using System.Runtime.CompilerServices;
+using System.Windows;
+using MahApps.Metro;
+using MahApps.Metro.Controls;
+using SmartLock.Data;
+
+namespace SmartLock.Etc_1.Duration_Time_Lock
+{
+    public partial class wndDurationTime_Password : MetroWindow
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public wndDurationTime_Password()
+        {
+            InitializeComponent();
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Window_Loaded(object o, RoutedEventArgs s)
+        {
+            pbPassword_1.Focus();
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnOK_Click(object o, RoutedEventArgs s)
+        {
+            if (pbPassword_1.Password == "")
+            {
+                MessageBox.Show("Please insert correct password !");
+                pbPassword_1.Focus();
+                return;
+            }
+
+            if (pbPassword_2.Password == "")
+            {
+                MessageBox.Show("Please insert correct password !");
+                pbPassword_2.Focus();
+                return;
+            }
+
+            if (pbPassword_1.Password != pbPassword_2.Password)
+            {
+                MessageBox.Show("Password mismatch !");
+                pbPassword_2.Password = "";
+                pbPassword_1.Password = "";
+                pbPassword_1.Focus();
+                return;
+            }
+
+            Curr_State._DurationTime_CancelPassword = pbPassword_1.Password;
+            DialogResult = true;
+            Close();
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnCancel_Click(object o, RoutedEventArgs s)
+        {
+            DialogResult = false;
+            Close();
+        }
+    }
+}

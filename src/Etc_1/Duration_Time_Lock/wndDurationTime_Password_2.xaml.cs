@@ -1,0 +1,58 @@
+using System.Runtime.CompilerServices;
+using System.Windows;
+using MahApps.Metro;
+using MahApps.Metro.Controls;
+using SmartLock.Data;
+
+namespace SmartLock.Etc_1.Duration_Time_Lock
+{
+    public partial class wndDurationTime_Password_2 : MetroWindow
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public wndDurationTime_Password_2()
+        {
+            InitializeComponent();
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Window_Loaded(object o, RoutedEventArgs s)
+        {
+            pbPassword.Focus();
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnOK_Click(object o, RoutedEventArgs s)
+        {
+            if (pbPassword.Password == "")
+            {
+                MessageBox.Show("Please insert correct password !");
+                pbPassword.Focus();
+                return;
+            }
+
+            if (pbPassword.Password != Curr_State._DurationTime_CancelPassword)
+            {
+                MessageBox.Show("Incorrect password, try again.");
+                pbPassword.Password = "";
+                pbPassword.Focus();
+                return;
+            }
+
+            if (pbPassword.Password == Curr_State._DurationTime_CancelPassword)
+            {
+                DialogResult = true;
+                Close();
+            }
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnCancel_Click(object o, RoutedEventArgs s)
+        {
+            DialogResult = false;
+            Close();
+        }
+    }
+}

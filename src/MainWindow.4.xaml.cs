@@ -1,0 +1,461 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Controls;
+using MahApps.Metro.Controls;
+using SmartLock.CYghyig0jYpPZ5LbHg;
+
+namespace SmartLock
+{
+	public partial class MainWindow : MetroWindow
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void chkAZ_Unchecked(object o, RoutedEventArgs s)
+		{
+			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
+			string name = ((CheckBox)o).Name;
+			if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(684))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.A;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(696))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.B;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(708))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.C;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(720))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.D;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(732))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.E;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(744))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.F;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(756))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.G;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(768))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.H;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(780))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.I;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(792))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.J;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(804))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.K;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(816))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.L;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(828))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.M;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(840))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.N;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(852))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.O;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(864))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.P;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(876))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Q;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(888))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.R;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(900))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.S;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(912))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.T;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(924))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.U;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(936))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.V;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(948))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.W;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(960))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.X;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(972))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Y;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(984))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Z;
+			}
+			// The list stores each key as the integer value of its Virtual_Key. List.Remove
+			// returns false and changes nothing when the value is absent, so unticking a key that
+			// was never added is harmless.
+			Data.Curr_State._Disable_AZ_List.Remove(Convert.ToInt32(virtual_Key));
+			// The flag has to be cleared before the next line. Setting chkSelect_All_AZ to false
+			// raises its Unchecked handler, and with the flag still true that handler would untick
+			// every letter.
+			Data.Curr_State._Is_Unselect_All_AZ = false;
+			// If chkSelect_All_AZ is already false, WPF raises no Unchecked event here. The line
+			// only matters when the whole group was ticked.
+			this.chkSelect_All_AZ.IsChecked = new bool?(false);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void chkSelect_All_AZ_Checked(object o, RoutedEventArgs s)
+		{
+			// WPF raises Checked only when the value changes. Letters that are already ticked
+			// raise no handler and are not added to the list a second time.
+			this.chkA.IsChecked = new bool?(true);
+			this.chkB.IsChecked = new bool?(true);
+			this.chkC.IsChecked = new bool?(true);
+			this.chkD.IsChecked = new bool?(true);
+			this.chkE.IsChecked = new bool?(true);
+			this.chkF.IsChecked = new bool?(true);
+			this.chkG.IsChecked = new bool?(true);
+			this.chkH.IsChecked = new bool?(true);
+			this.chkI.IsChecked = new bool?(true);
+			this.chkJ.IsChecked = new bool?(true);
+			this.chkK.IsChecked = new bool?(true);
+			this.chkL.IsChecked = new bool?(true);
+			this.chkM.IsChecked = new bool?(true);
+			this.chkN.IsChecked = new bool?(true);
+			this.chkO.IsChecked = new bool?(true);
+			this.chkP.IsChecked = new bool?(true);
+			this.chkQ.IsChecked = new bool?(true);
+			this.chkR.IsChecked = new bool?(true);
+			this.chkS.IsChecked = new bool?(true);
+			this.chkT.IsChecked = new bool?(true);
+			this.chkU.IsChecked = new bool?(true);
+			this.chkV.IsChecked = new bool?(true);
+			this.chkW.IsChecked = new bool?(true);
+			this.chkX.IsChecked = new bool?(true);
+			this.chkY.IsChecked = new bool?(true);
+			this.chkZ.IsChecked = new bool?(true);
+			// The flag is set only after all 26 letters are ticked. A later untick of
+			// chkSelect_All_AZ then clears the whole group, as long as no single letter has been
+			// unticked in between.
+			Data.Curr_State._Is_Unselect_All_AZ = true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void chkSelect_All_AZ_Unchecked(object o, System.Windows.RoutedEventArgs s)
+		{
+			// The guard tells a user's untick of this box apart from one caused by unticking a
+			// single letter. chkAZ_Unchecked clears the flag before it unticks this box, so that
+			// call returns here and the other letters stay ticked. The check runs only once, at
+			// entry. Each letter untick below runs chkAZ_Unchecked, which clears the flag again,
+			// but the loop still clears all 26.
+			if (!Data.Curr_State._Is_Unselect_All_AZ)
+			{
+				return;
+			}
+			// Each assignment that changes a value runs chkAZ_Unchecked for that letter, and that
+			// handler removes the key from _Disable_AZ_List. The list stays in step with the boxes
+			// without being cleared here directly.
+			this.chkA.IsChecked = new System.Nullable<bool>(false);
+			this.chkB.IsChecked = new System.Nullable<bool>(false);
+			this.chkC.IsChecked = new System.Nullable<bool>(false);
+			this.chkD.IsChecked = new System.Nullable<bool>(false);
+			this.chkE.IsChecked = new System.Nullable<bool>(false);
+			this.chkF.IsChecked = new System.Nullable<bool>(false);
+			this.chkG.IsChecked = new System.Nullable<bool>(false);
+			this.chkH.IsChecked = new System.Nullable<bool>(false);
+			this.chkI.IsChecked = new System.Nullable<bool>(false);
+			this.chkJ.IsChecked = new System.Nullable<bool>(false);
+			this.chkK.IsChecked = new System.Nullable<bool>(false);
+			this.chkL.IsChecked = new System.Nullable<bool>(false);
+			this.chkM.IsChecked = new System.Nullable<bool>(false);
+			this.chkN.IsChecked = new System.Nullable<bool>(false);
+			this.chkO.IsChecked = new System.Nullable<bool>(false);
+			this.chkP.IsChecked = new System.Nullable<bool>(false);
+			this.chkQ.IsChecked = new System.Nullable<bool>(false);
+			this.chkR.IsChecked = new System.Nullable<bool>(false);
+			this.chkS.IsChecked = new System.Nullable<bool>(false);
+			this.chkT.IsChecked = new System.Nullable<bool>(false);
+			this.chkU.IsChecked = new System.Nullable<bool>(false);
+			this.chkV.IsChecked = new System.Nullable<bool>(false);
+			this.chkW.IsChecked = new System.Nullable<bool>(false);
+			this.chkX.IsChecked = new System.Nullable<bool>(false);
+			this.chkY.IsChecked = new System.Nullable<bool>(false);
+			this.chkZ.IsChecked = new System.Nullable<bool>(false);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void chkNum_Checked(object o, RoutedEventArgs s)
+		{
+			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
+			string name = ((CheckBox)o).Name;
+			if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(996))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num0;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1014))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num1;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1032))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num2;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1050))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num3;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1068))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num4;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1086))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num5;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1104))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num6;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1122))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num7;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1140))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num8;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1158))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num9;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1176))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad0;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1200))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad1;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1224))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad2;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1248))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad3;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1272))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad4;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1296))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad5;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1320))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad6;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1344))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad7;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1368))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad8;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1392))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad9;
+			}
+			// The Contains check keeps each key in the list at most once. Remove takes out only
+			// the first match, so a duplicate would leave a key blocked after its box is unticked.
+			if (!Data.Curr_State._Disable_Num_List.Contains(Convert.ToInt32(virtual_Key)))
+			{
+				Data.Curr_State._Disable_Num_List.Add(Convert.ToInt32(virtual_Key));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void chkNum_Unchecked(object o, System.Windows.RoutedEventArgs s)
+		{
+			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
+			string name = ((CheckBox)o).Name;
+			if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(996))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num0;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1014))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num1;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1032))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num2;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1050))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num3;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1068))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num4;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1086))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num5;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1104))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num6;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1122))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num7;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1140))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num8;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1158))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.Num9;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1176))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad0;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1200))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad1;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1224))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad2;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1248))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad3;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1272))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad4;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1296))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad5;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1320))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad6;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1344))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad7;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1368))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad8;
+			}
+			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1392))
+			{
+				virtual_Key = Data.Variables.Virtual_Key.KeyPad9;
+			}
+			Data.Curr_State._Disable_Num_List.Remove(Convert.ToInt32(virtual_Key));
+			// As with the letters, the flag is cleared before chkSelect_All_Num is unticked. Its
+			// Unchecked handler then returns early and leaves the other 19 number boxes ticked.
+			Data.Curr_State._Is_Unselect_All_Num = false;
+			this.chkSelect_All_Num.IsChecked = new System.Nullable<bool>(false);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void chkSelect_All_Num_Checked(object o, System.Windows.RoutedEventArgs s)
+		{
+			this.chkNum0.IsChecked = new System.Nullable<bool>(true);
+			this.chkNum1.IsChecked = new System.Nullable<bool>(true);
+			this.chkNum2.IsChecked = new System.Nullable<bool>(true);
+			this.chkNum3.IsChecked = new System.Nullable<bool>(true);
+			this.chkNum4.IsChecked = new System.Nullable<bool>(true);
+			this.chkNum5.IsChecked = new System.Nullable<bool>(true);
+			this.chkNum6.IsChecked = new System.Nullable<bool>(true);
+			this.chkNum7.IsChecked = new System.Nullable<bool>(true);
+			this.chkNum8.IsChecked = new System.Nullable<bool>(true);
+			this.chkNum9.IsChecked = new System.Nullable<bool>(true);
+			this.chkKeyPad0.IsChecked = new System.Nullable<bool>(true);
+			this.chkKeyPad1.IsChecked = new System.Nullable<bool>(true);
+			this.chkKeyPad2.IsChecked = new System.Nullable<bool>(true);
+			this.chkKeyPad3.IsChecked = new System.Nullable<bool>(true);
+			this.chkKeyPad4.IsChecked = new System.Nullable<bool>(true);
+			this.chkKeyPad5.IsChecked = new System.Nullable<bool>(true);
+			this.chkKeyPad6.IsChecked = new System.Nullable<bool>(true);
+			this.chkKeyPad7.IsChecked = new System.Nullable<bool>(true);
+			this.chkKeyPad8.IsChecked = new System.Nullable<bool>(true);
+			this.chkKeyPad9.IsChecked = new System.Nullable<bool>(true);
+			// The flag is set after all 20 boxes are ticked, and each box's Checked handler has
+			// already added its key by then. Unticking chkSelect_All_Num now clears the whole
+			// number group.
+			Data.Curr_State._Is_Unselect_All_Num = true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void chkSelect_All_Num_Unchecked(object o, System.Windows.RoutedEventArgs s)
+		{
+			// The flag is read once, on entry. The first box unticked below clears it through
+			// chkNum_Unchecked, but the remaining 19 assignments still run.
+			if (!Data.Curr_State._Is_Unselect_All_Num)
+			{
+				return;
+			}
+			// Each assignment that changes a value runs chkNum_Unchecked, and that handler removes
+			// the key from _Disable_Num_List. Boxes that are already unticked raise no event.
+			this.chkNum0.IsChecked = new System.Nullable<bool>(false);
+			this.chkNum1.IsChecked = new System.Nullable<bool>(false);
+			this.chkNum2.IsChecked = new System.Nullable<bool>(false);
+			this.chkNum3.IsChecked = new System.Nullable<bool>(false);
+			this.chkNum4.IsChecked = new System.Nullable<bool>(false);
+			this.chkNum5.IsChecked = new System.Nullable<bool>(false);
+			this.chkNum6.IsChecked = new System.Nullable<bool>(false);
+			this.chkNum7.IsChecked = new System.Nullable<bool>(false);
+			this.chkNum8.IsChecked = new System.Nullable<bool>(false);
+			this.chkNum9.IsChecked = new System.Nullable<bool>(false);
+			this.chkKeyPad0.IsChecked = new System.Nullable<bool>(false);
+			this.chkKeyPad1.IsChecked = new System.Nullable<bool>(false);
+			this.chkKeyPad2.IsChecked = new System.Nullable<bool>(false);
+			this.chkKeyPad3.IsChecked = new System.Nullable<bool>(false);
+			this.chkKeyPad4.IsChecked = new System.Nullable<bool>(false);
+			this.chkKeyPad5.IsChecked = new System.Nullable<bool>(false);
+			this.chkKeyPad6.IsChecked = new System.Nullable<bool>(false);
+			this.chkKeyPad7.IsChecked = new System.Nullable<bool>(false);
+			this.chkKeyPad8.IsChecked = new System.Nullable<bool>(false);
+			this.chkKeyPad9.IsChecked = new System.Nullable<bool>(false);
+		}
+	}
+}
