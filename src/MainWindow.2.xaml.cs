@@ -8,17 +8,18 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
+using static SmartLock.util.Commons;
 
 namespace SmartLock
 {
-    public partial class MainWindow : MetroWindow, System.Windows.Markup.IComponentConnector
+    public partial class MainWindow : MetroWindow
     {
         /// <summary>
         /// Decides whether a key press should be swallowed. Modifier state is read from WPF's
         /// keyboard state, not from the hook data, so it reflects what is held when this runs.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool IsKeyDisabled(int vkCode)
+        private static bool Check_NonDisableKeyBoard(int vkCode)
         {
             bool isCtrl = false;
             bool isAlt = false;
@@ -123,6 +124,19 @@ namespace SmartLock
             return false;
         }
 
+        /// <summary>
+        /// The mouse messages the hook checks, numbered as Variables.Virtual_Mouse, whose entries
+        /// fill _Disable_Mouse_List.
+        /// </summary>
+        private enum MouseMessages
+        {
+            WM_RBUTTONDOWN = 0x0204,
+            WM_RBUTTONUP = 0x0205,
+            WM_MBUTTONDOWN = 0x0207,
+            WM_MBUTTONUP = 0x0208,
+            WM_MOUSEWHEEL = 0x020A
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static IntPtr SetMouseHook(LowLevelMouseProc proc)
         {
@@ -132,7 +146,7 @@ namespace SmartLock
             {
                 using (ProcessModule mainModule = currentProcess.MainModule)
                 {
-                    return BTNvbOcnd(14, proc, HDaNIZ7OX(mainModule.ModuleName), 0U);
+                    return SetWindowsHookEx(14, proc, GetModuleHandle(mainModule.ModuleName), 0U);
                 }
             }
         }
@@ -187,7 +201,7 @@ namespace SmartLock
             }
             // Anything not swallowed is handed on, so other hooks and the target window still
             // receive it.
-            return Ewrt9b6rc(RDxA808DEn, nCode, wParam, lParam);
+            return CallNextHookEx(_mouseHookID, nCode, wParam, lParam);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -217,7 +231,7 @@ namespace SmartLock
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MenuBugReport_Click(object sender, RoutedEventArgs e)
         {
-            wndBug_Report wnd = new wndBug_Report();
+            wndContactUs wnd = new wndContactUs(Title);
             wnd.ShowDialog();
         }
 
@@ -273,17 +287,17 @@ namespace SmartLock
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MainWindow_Closing(object sender, CancelEventArgs e)
         {
-            VTcAnSkemF.Save_ProgramSettings_ToFile();
-            VTcAnSkemF.Save_OptionMenuSettings_ToFile(this);
-            VTcAnSkemF.Save_LockCombinationKey_ToFile();
-            VTcAnSkemF.Save_SmartToggleKey_ToFile();
+            _Program_Setting_IO.Save_ProgramSettings_ToFile();
+            _Program_Setting_IO.Save_OptionMenuSettings_ToFile(this);
+            _Program_Setting_IO.Save_LockCombinationKey_ToFile();
+            _Program_Setting_IO.Save_SmartToggleKey_ToFile();
 
             // These stop before the hooks are released, so nothing runs against released hooks
             // during shutdown.
-            tvXARYw66a.Stop();
-            y5jAv6KuJk.Stop();
-            TEx3ODnNh();
-            OaIiW0uH4(RDxA808DEn);
+            timer_Timelock.Stop();
+            timerAtTimeLock_CheckTime.Stop();
+            UnInit();
+            UnhookWindowsHookEx(_mouseHookID);
         }
 
         /// <summary>
@@ -437,7 +451,7 @@ namespace SmartLock
         /// list. An unmatched name leaves the key as A.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ModifierKey_Checked(object sender, RoutedEventArgs e)
+        private void ChkLeftCtrl_Checked(object sender, RoutedEventArgs e)
         {
             Variables.Virtual_Key key = Variables.Virtual_Key.A;
             string name = ((System.Windows.Controls.CheckBox)sender).Name;
@@ -482,7 +496,7 @@ namespace SmartLock
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ModifierKey_Unchecked(object sender, RoutedEventArgs e)
+        private void ChkLeftCtrl_Unchecked(object sender, RoutedEventArgs e)
         {
             Variables.Virtual_Key key = Variables.Virtual_Key.A;
             System.Windows.Controls.CheckBox chkTarget = (System.Windows.Controls.CheckBox)sender;
@@ -535,7 +549,7 @@ namespace SmartLock
         }
 
         /// <summary>
-        /// Checking each child fires ModifierKey_Checked, which fills _Disable_Modifier_List. The
+        /// Checking each child fires ChkLeftCtrl_Checked, which fills _Disable_Modifier_List. The
         /// flag is set afterwards, so a later uncheck of the select-all box clears all children.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -12,7 +12,7 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Interop;
 
-using static SmartLock.Data;
+using SmartLock.Data;
 
 namespace SmartLock
 {
@@ -22,10 +22,10 @@ namespace SmartLock
     public partial class MainWindow : MetroWindow
     {
         /// <summary>
-        /// Unticking a function-key box adds its key code to the function blocked list. Each box is
+        /// Ticking a function-key box adds its key code to the function blocked list. Each box is
         /// identified by its XAML name, so renaming a box in XAML breaks the match for that key.
         /// </summary>
-        private void chkFunction_Unchecked(object o, RoutedEventArgs s)
+        private void ChkF1_Checked(object o, RoutedEventArgs s)
         {
             // The default is A, which is not a function key. A box whose name matches no case
             // would add A's code to the function list.
@@ -84,7 +84,7 @@ namespace SmartLock
                     break;
             }
 
-            // The check keeps each key code in the list at most once, even when an Unchecked event
+            // The check keeps each key code in the list at most once, even when a Checked event
             // fires again for the same box.
             if (!Data.Curr_State._Disable_Function_List.Contains(Convert.ToInt32(_Curr_Virtual_Key)))
             {
@@ -93,10 +93,10 @@ namespace SmartLock
         }
 
         /// <summary>
-        /// Ticking a function-key box unblocks its key again. It mirrors the Unchecked mapping, so
+        /// Unticking a function-key box unblocks its key again. It mirrors the Checked mapping, so
         /// both switches must be changed together.
         /// </summary>
-        private void chkFunction_Checked(object o, RoutedEventArgs s)
+        private void ChkF1_Unchecked(object o, RoutedEventArgs s)
         {
             Variables.Virtual_Key _Curr_Virtual_Key = Variables.Virtual_Key.A;
 
@@ -151,24 +151,23 @@ namespace SmartLock
                     break;
             }
 
-            // Remove does nothing when the code is absent. Ticking a box that was never unticked
+            // Remove does nothing when the code is absent. Unticking a box that was never ticked
             // is harmless.
             Data.Curr_State._Disable_Function_List.Remove(Convert.ToInt32(_Curr_Virtual_Key));
 
             // Setting the flag false before unticking the select-all box stops its Unchecked
             // handler from clearing every function key when the user has only changed one of them.
             Data.Curr_State._Is_Unselect_All_Function = false;
-            // This runs on every key tick, including each of the twelve ticks made by the
-            // select-all handler. When the box is being ticked, this unticks it again, so its
-            // Unchecked handler runs while the flag is still false and returns early.
+            // This runs on every key untick, including each of the twelve made by the select-all
+            // handler, where the select-all box is already unticked and nothing more happens.
             chkSelect_All_Function.IsChecked = false;
         }
 
         /// <summary>
         /// Unticking select-all clears all twelve function keys, and each one then runs
-        /// chkFunction_Unchecked and is added to the blocked list.
+        /// ChkF1_Unchecked and is removed from the blocked list.
         /// </summary>
-        private void chkSelect_All_Function_Unchecked(object o, RoutedEventArgs s)
+        private void ChkSelect_All_Function_Unchecked(object o, RoutedEventArgs s)
         {
             // Clearing all twelve happens only after the select-all box itself ticked them, which
             // sets the flag. A single key being unticked leaves the flag false, so the box clears
@@ -191,10 +190,10 @@ namespace SmartLock
             chkF12.IsChecked = false;
         }
         /// <summary>
-        /// Ticking select-all ticks all twelve keys, and each one runs chkFunction_Checked and is
-        /// removed from the blocked list.
+        /// Ticking select-all ticks all twelve keys, and each one runs ChkF1_Checked and is
+        /// added to the blocked list.
         /// </summary>
-        private void chkSelect_All_Function_Checked(object o, RoutedEventArgs s)
+        private void ChkSelect_All_Function_Checked(object o, RoutedEventArgs s)
         {
             chkF1.IsChecked = true;
             chkF2.IsChecked = true;
@@ -208,17 +207,16 @@ namespace SmartLock
             chkF10.IsChecked = true;
             chkF11.IsChecked = true;
             chkF12.IsChecked = true;
-            // The flag is set only after all twelve keys are ticked, because each tick through
-            // chkFunction_Checked resets it to false. Setting it earlier would have it
-            // overwritten.
+            // The flag is set once all twelve keys are ticked, so a later untick of the select-all
+            // box clears the whole group.
             Data.Curr_State._Is_Unselect_All_Function = true;
         }
 
         /// <summary>
-        /// Unticking a letter box adds its key code to the letter blocked list, with the same
+        /// Ticking a letter box adds its key code to the letter blocked list, with the same
         /// name-based mapping as the function keys.
         /// </summary>
-        private void chkAlphabet_Unchecked(object o, RoutedEventArgs s)
+        private void ChkA_Checked(object o, RoutedEventArgs s)
         {
             // With A as the default, a box whose name matches no case blocks A.
             Variables.Virtual_Key _Curr_Virtual_Key = Variables.Virtual_Key.A;

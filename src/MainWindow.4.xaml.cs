@@ -10,7 +10,7 @@ namespace SmartLock
 	public partial class MainWindow : MetroWindow
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkAZ_Unchecked(object o, RoutedEventArgs s)
+		private void ChkA_Unchecked(object o, RoutedEventArgs s)
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
 			string name = ((CheckBox)o).Name;
@@ -132,7 +132,7 @@ namespace SmartLock
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkSelect_All_AZ_Checked(object o, RoutedEventArgs s)
+		private void ChkSelect_All_AZ_Checked(object o, RoutedEventArgs s)
 		{
 			// WPF raises Checked only when the value changes. Letters that are already ticked
 			// raise no handler and are not added to the list a second time.
@@ -169,18 +169,18 @@ namespace SmartLock
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkSelect_All_AZ_Unchecked(object o, System.Windows.RoutedEventArgs s)
+		private void ChkSelect_All_AZ_Unchecked(object o, System.Windows.RoutedEventArgs s)
 		{
 			// The guard tells a user's untick of this box apart from one caused by unticking a
-			// single letter. chkAZ_Unchecked clears the flag before it unticks this box, so that
+			// single letter. ChkA_Unchecked clears the flag before it unticks this box, so that
 			// call returns here and the other letters stay ticked. The check runs only once, at
-			// entry. Each letter untick below runs chkAZ_Unchecked, which clears the flag again,
+			// entry. Each letter untick below runs ChkA_Unchecked, which clears the flag again,
 			// but the loop still clears all 26.
 			if (!Data.Curr_State._Is_Unselect_All_AZ)
 			{
 				return;
 			}
-			// Each assignment that changes a value runs chkAZ_Unchecked for that letter, and that
+			// Each assignment that changes a value runs ChkA_Unchecked for that letter, and that
 			// handler removes the key from _Disable_AZ_List. The list stays in step with the boxes
 			// without being cleared here directly.
 			this.chkA.IsChecked = new System.Nullable<bool>(false);
@@ -212,7 +212,7 @@ namespace SmartLock
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkNum_Checked(object o, RoutedEventArgs s)
+		private void ChkNum0_Checked(object o, RoutedEventArgs s)
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
 			string name = ((CheckBox)o).Name;
@@ -305,7 +305,7 @@ namespace SmartLock
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkNum_Unchecked(object o, System.Windows.RoutedEventArgs s)
+		private void ChkNum0_Unchecked(object o, System.Windows.RoutedEventArgs s)
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
 			string name = ((CheckBox)o).Name;
@@ -397,7 +397,7 @@ namespace SmartLock
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkSelect_All_Num_Checked(object o, System.Windows.RoutedEventArgs s)
+		private void ChkSelect_All_Num_Checked(object o, System.Windows.RoutedEventArgs s)
 		{
 			this.chkNum0.IsChecked = new System.Nullable<bool>(true);
 			this.chkNum1.IsChecked = new System.Nullable<bool>(true);
@@ -426,15 +426,15 @@ namespace SmartLock
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkSelect_All_Num_Unchecked(object o, System.Windows.RoutedEventArgs s)
+		private void ChkSelect_All_Num_Unchecked(object o, System.Windows.RoutedEventArgs s)
 		{
 			// The flag is read once, on entry. The first box unticked below clears it through
-			// chkNum_Unchecked, but the remaining 19 assignments still run.
+			// ChkNum0_Unchecked, but the remaining 19 assignments still run.
 			if (!Data.Curr_State._Is_Unselect_All_Num)
 			{
 				return;
 			}
-			// Each assignment that changes a value runs chkNum_Unchecked, and that handler removes
+			// Each assignment that changes a value runs ChkNum0_Unchecked, and that handler removes
 			// the key from _Disable_Num_List. Boxes that are already unticked raise no event.
 			this.chkNum0.IsChecked = new System.Nullable<bool>(false);
 			this.chkNum1.IsChecked = new System.Nullable<bool>(false);

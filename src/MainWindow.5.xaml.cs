@@ -9,12 +9,8 @@ using System.Windows.Navigation;
 using System.Diagnostics;
 using SmartLock.Data;
 using MahApps.Metro.Controls;
-using SmartLock.Util;
-using SmartLock.Data.Variables;
-using SmartLock.Data.LoadWrite;
-using SmartLock.Util.HookManager;
+using static SmartLock.Data.Variables;
 using System.Windows.Threading;
-using SmartLock.Data.LoadWrite.File_RW;
 using SmartLock.Etc_1.Duration_Time_Lock;
 
 
@@ -26,7 +22,7 @@ namespace SmartLock
         /// Checks every keyboard-key box and sets _Is_Unselect_All_Etc, so the matching unselect
         /// handler is allowed to clear them all again later.
         /// </summary>
-        void OnChange_All_Keyboard(object sender, RoutedEventArgs e)
+        void ChkSelect_All_Etc_Checked(object sender, RoutedEventArgs e)
         {
             chkSpacebar.IsChecked               = true;
             chkBackSpace.IsChecked              = true;
@@ -69,7 +65,76 @@ namespace SmartLock
 
             Curr_State._Is_Unselect_All_Etc      = true;
         }
-        void OnChange_Unselect_All_Keyboard(object sender, RoutedEventArgs e)
+        /// <summary>
+        /// Maps a key box of the Etc page to its virtual key by the box's name.
+        /// </summary>
+        Virtual_Key Etc_Key(object sender)
+        {
+            switch( ((CheckBox) sender).Name )
+            {
+                case nameof(chkSpacebar):           return Virtual_Key.Spacebar;
+                case nameof(chkBackSpace):          return Virtual_Key.BackSpace;
+                case nameof(chkTab):                return Virtual_Key.Tab;
+                case nameof(chkEnter):              return Virtual_Key.Enter;
+                case nameof(chkInsert):             return Virtual_Key.Insert;
+                case nameof(chkDelete):             return Virtual_Key.Delete;
+                case nameof(chkHome):               return Virtual_Key.Home;
+                case nameof(chkEnd):                return Virtual_Key.End;
+                case nameof(chkPageUp):             return Virtual_Key.PageUp;
+                case nameof(chkPageDown):           return Virtual_Key.PageDown;
+                case nameof(chkArrowUp):            return Virtual_Key.ArrowUp;
+                case nameof(chkArrowDown):          return Virtual_Key.ArrowDown;
+                case nameof(chkArrowLeft):          return Virtual_Key.ArrowLeft;
+                case nameof(chkArroeRight):         return Virtual_Key.ArrowRight;
+                case nameof(chkPause):              return Virtual_Key.Pause;
+                case nameof(chkCapsLock):           return Virtual_Key.CapsLock;
+                case nameof(chkEsc):                return Virtual_Key.Esc;
+                case nameof(chkPrintScreen):        return Virtual_Key.PrintScreen;
+                case nameof(chkNumberLock):         return Virtual_Key.NumberLock;
+                case nameof(chkScrollLock):         return Virtual_Key.ScrollLock;
+                case nameof(chkKeypadPlus):         return Virtual_Key.KeypadPlus;
+                case nameof(chkKeypadMinus):        return Virtual_Key.KeypadMinus;
+                case nameof(chkKeypadMultiply):     return Virtual_Key.KeypadMultiply;
+                case nameof(chkKeypadSlash):        return Virtual_Key.KeypadSlash;
+                case nameof(chkKeypadDel):          return Virtual_Key.KeypadDel;
+                case nameof(chkColon):              return Virtual_Key.Colon;
+                case nameof(chkPlus):               return Virtual_Key.Plus;
+                case nameof(chkComma):              return Virtual_Key.Comma;
+                case nameof(chkPeriod):             return Virtual_Key.Period;
+                case nameof(chkQuestion):           return Virtual_Key.Question;
+                case nameof(chkBracketLeft):        return Virtual_Key.BracketLeft;
+                case nameof(chkBracketRight):       return Virtual_Key.BracketRight;
+                case nameof(chkWon):                return Virtual_Key.Won;
+                case nameof(chkQuote):              return Virtual_Key.Quote;
+                case nameof(chkWave):               return Virtual_Key.Wave;
+                case nameof(chkApplications):       return Virtual_Key.ApplicationsKey;
+                case nameof(chkKor_Eng):            return Virtual_Key.Kor_Eng;
+                default:                            return Virtual_Key.Chinese_Char;
+            }
+        }
+        /// <summary>
+        /// Ticking a key box of the Etc page locks its key, once.
+        /// </summary>
+        void ChkSpacebar_Checked(object sender, RoutedEventArgs e)
+        {
+            int key = Convert.ToInt32( Etc_Key(sender) );
+            if( ! Curr_State._Disable_Etc_List.Contains(key) )
+            {
+                Curr_State._Disable_Etc_List.Add(key);
+            }
+        }
+        /// <summary>
+        /// Unticking a key box unlocks its key. The flag is cleared first, so unticking the
+        /// select-all box leaves the other keys locked.
+        /// </summary>
+        void ChkSpacebar_Unchecked(object sender, RoutedEventArgs e)
+        {
+            Curr_State._Disable_Etc_List.Remove( Convert.ToInt32( Etc_Key(sender) ) );
+
+            Curr_State._Is_Unselect_All_Etc     = false;
+            this.chkSelect_All_Etc.IsChecked    = false;
+        }
+        void ChkSelect_All_Etc_Unchecked(object sender, RoutedEventArgs e)
         {
             // Only clears the boxes while the flag set by select-all is on. Without this guard,
             // unchecking select-all would also wipe keys the user had ticked one by one.
@@ -148,7 +213,7 @@ namespace SmartLock
             // it on '+' to rebuild both enums, so no enum name may contain '+'.
             string combin_name = modifiey_name + "+" + normal_name;
 
-            if( AlreadyIs_Combination_List(combin_name) )
+            if( Is_CombinationKey_Exist(combin_name) )
             {
                 MessageBox.Show("It has already been added.", "Information", MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
@@ -244,7 +309,7 @@ namespace SmartLock
         /// Adds the window messages tied to the sender's checkbox name to _Disable_Mouse_List. Some
         /// boxes map to a single message and leave the second slot unused.
         /// </summary>
-        void OnChage_Disable_Mouse_CheckBox(object sender, RoutedEventArgs e)
+        void ChkMouse_Right_Checked(object sender, RoutedEventArgs e)
         {
             // WM_XBUTTONDOWN / WM_XBUTTONUP act as "no message" markers. They are never added to
             // the list, because the checks below skip them.
@@ -260,17 +325,17 @@ namespace SmartLock
                     Second = Virtual_Mouse.WM_LBUTTONUP;
                     break;
 
-                case "Mouse_Left_Dbl_Click":
+                case "chkMouse_Right":
                     First  = Virtual_Mouse.WM_RBUTTONDOWN;
                     Second = Virtual_Mouse.WM_RBUTTONUP;
                     break;
 
-                case "Mouse_Left_Drag":
+                case "chkMouse_Middle":
                     First  = Virtual_Mouse.WM_MBUTTONDOWN;
                     Second = Virtual_Mouse.WM_MBUTTONUP;
                     break;
 
-                case "Mouse_Right_Click":
+                case "chkMouse_Wheel":
                     First  = Virtual_Mouse.WM_MOUSEWHEEL;
                     break;
 
@@ -309,7 +374,7 @@ namespace SmartLock
         /// Reverses the disable handler for the sender's checkbox, removing its messages from
         /// _Disable_Mouse_List.
         /// </summary>
-        void OnChage_Enable_Mouse_CheckBox(object sender, RoutedEventArgs e)
+        void ChkMouse_Right_Unchecked(object sender, RoutedEventArgs e)
         {
             Virtual_Mouse First      = Virtual_Mouse.WM_XBUTTONUP;
             Virtual_Mouse Second     = Virtual_Mouse.WM_XBUTTONUP;
@@ -328,17 +393,17 @@ namespace SmartLock
                     Second = Virtual_Mouse.WM_LBUTTONUP;
                     break;
 
-                case "Mouse_Left_Dbl_Click":
+                case "chkMouse_Right":
                     First  = Virtual_Mouse.WM_RBUTTONDOWN;
                     Second = Virtual_Mouse.WM_RBUTTONUP;
                     break;
 
-                case "Mouse_Left_Drag":
+                case "chkMouse_Middle":
                     First  = Virtual_Mouse.WM_MBUTTONDOWN;
                     Second = Virtual_Mouse.WM_MBUTTONUP;
                     break;
 
-                case "Mouse_Right_Click":
+                case "chkMouse_Wheel":
                     First  = Virtual_Mouse.WM_MOUSEWHEEL;
                     break;
 
@@ -365,7 +430,7 @@ namespace SmartLock
                 Curr_State._Disable_Mouse_List.Remove( Convert.ToInt32(Second) ) ;
             }
 
-            // Turning the flag off before unchecking select-all makes OnChange_Unselect_All_Mouse
+            // Turning the flag off before unchecking select-all makes ChkSelect_All_Mouse_Unchecked
             // return early. This way, freeing one button does not clear all the others.
             Curr_State._Is_Unselect_All_Mouse   = false;
             this.chkSelect_All_Mouse.IsChecked  = false;
@@ -374,7 +439,7 @@ namespace SmartLock
         /// Checks every mouse box and arms the flag that lets the unselect-all handler clear them
         /// again.
         /// </summary>
-        void OnChange_All_Mouse(object sender, RoutedEventArgs e)
+        void ChkSelect_All_Mouse_Checked(object sender, RoutedEventArgs e)
         {
             chkMouse_Right.IsChecked                    = true;
             chkMouse_Middle.IsChecked                   = true;
@@ -382,7 +447,7 @@ namespace SmartLock
 
             Curr_State._Is_Unselect_All_Mouse           = true;
         }
-        void OnChange_Unselect_All_Mouse(object sender, RoutedEventArgs e)
+        void ChkSelect_All_Mouse_Unchecked(object sender, RoutedEventArgs e)
         {
             if( ! Curr_State._Is_Unselect_All_Mouse )   return;
 
@@ -392,7 +457,7 @@ namespace SmartLock
         }
 
 
-        void OnChange_Off_SpeakerMic_Checked(object sender, RoutedEventArgs e)
+        void ChkSpeakerMic_Checked(object sender, RoutedEventArgs e)
         {
             // The switch runs before the flag is stored, so the state is recorded only after
             // SW_SpeakerMic has been called.
@@ -400,7 +465,7 @@ namespace SmartLock
 
             Curr_State._Is_Off_SpeakerMic = true;
         }
-        void OnChange_Off_SpeakerMic_Unchecked(object sender, RoutedEventArgs e)
+        void ChkSpeakerMic_Unchecked(object sender, RoutedEventArgs e)
         {
             SW_SpeakerMic(false) ;
 
@@ -600,13 +665,13 @@ namespace SmartLock
                                                                      cbDurationTimeLock_Minute.SelectedIndex,
                                                                      0)  ;
 
-            timer_AtTimeLock.Interval                = TimeSpan.FromSeconds(1);
+            timerAtTimeLock_CheckTime.Interval                = TimeSpan.FromSeconds(1);
             // Same detach-then-attach pattern as the duration timer, so repeated starts keep a
             // single tick handler.
-            timer_AtTimeLock.Tick                   -= OnATimeLock_Tick;
-            timer_AtTimeLock.Tick                   += OnATimeLock_Tick;
+            timerAtTimeLock_CheckTime.Tick                   -= timerAtTimeLock_CheckTime_Tick;
+            timerAtTimeLock_CheckTime.Tick                   += timerAtTimeLock_CheckTime_Tick;
 
-            timer_AtTimeLock.Start();
+            timerAtTimeLock_CheckTime.Start();
         }
     }
 }

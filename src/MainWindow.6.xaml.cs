@@ -1,5 +1,4 @@
 using MahApps.Metro.Controls;
-using MahApps.Metro.Controls.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,11 +15,8 @@ using NAudio.CoreAudioApi;
 using HtmlAgilityPack;
 using System.Runtime.CompilerServices;
 using SmartLock.Data;
-using SmartLock.KeyMouse;
 using SmartLock.Etc_1;
 using SmartLock.Etc_1.Duration_Time_Lock;
-using SmartLock.ConfigurationManager;
-using SmartLock.WindowsAPI;
 
 namespace SmartLock
 {
@@ -71,9 +67,10 @@ namespace SmartLock
 
             // The time has been reached, so the controls are restored and the lock is released the
             // same way a manual cancel does it. The tick does not show a final countdown of zero.
-            if (_AtTimeLock_Now >= _AtTimeLock_Target)
+            if (_AtTimeLock_Now >= SelectingDateTime)
             {
                 lbOption_Kind.IsEnabled = true;
+                chkPassword_AtCancal.IsEnabled = true;
                 rbDurationTime_Lock.IsEnabled = true;
                 rbAtTime_Lock.IsEnabled = true;
                 dtpAtTime_Picker.IsEnabled = true;
@@ -89,7 +86,7 @@ namespace SmartLock
             {
                 // The target is in the future here, so the remaining TimeSpan is positive. Its
                 // milliseconds feed the countdown text.
-                _AtTimeLock_Remain = _AtTimeLock_Target - _AtTimeLock_Now;
+                _AtTimeLock_Remain = SelectingDateTime - _AtTimeLock_Now;
                 Show_Countdown(_AtTimeLock_Remain.TotalMilliseconds);
             }
         }
@@ -268,7 +265,7 @@ namespace SmartLock
 		#region Settings Key Mouse
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-        private void Set_Key_CheckBox(int o, bool s)
+        private void SetKeyboard_Disable_Or_Enable(int o, bool s)
         {
             CheckBox checkBox;
             switch (o)
@@ -599,7 +596,7 @@ namespace SmartLock
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Set_Mouse_CheckBox(int o, bool s)
+        private void SetMouse_Disable_Or_Enable(int o, bool s)
         {
             CheckBox checkBox;
             switch (o)
@@ -632,7 +629,7 @@ namespace SmartLock
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Set_Audio_Mute(bool o)
+        private void SW_SpeakerMic(bool o)
         {
             try
             {

@@ -28,6 +28,16 @@ namespace SmartLock
         }
 
         /// <summary>
+        /// [!] Checking if Key is Function-Key (F1 ~ F12).
+        /// </summary>
+        /// <param name="_VKey"> _VKey [!] </param>
+        /// <returns> Bool </returns>
+        private bool Is_Function_Key(int _VKey)
+        {
+            return _VKey >= (int)Variables.Virtual_Key.F1 && _VKey <= (int)Variables.Virtual_Key.F12;
+        }
+
+        /// <summary>
         /// [!] Sorting Key into its Disable-List.
         /// </summary>
         /// <param name="_VKey"> _VKey [!] </param>
@@ -603,11 +613,31 @@ namespace SmartLock
         }
 
         /// <summary>
+        /// [!] Refresh Direct Lock & Unlock View.
+        /// </summary>
+        /// <returns> Void </returns>
+        private void Refresh_DirectLock_View()
+        {
+            Set_Control_Visible();
+            Set_Control_Text();
+        }
+
+        /// <summary>
+        /// [!] Apply Direct Lock & Unlock State: the option list is usable only while no direct
+        /// lock or unlock runs.
+        /// </summary>
+        /// <returns> Void </returns>
+        private void Apply_DirectLock_State()
+        {
+            this.lbOption_Kind.IsEnabled = Curr_State._Direct_Lock_Unlock == Variables.DirectLockUnlock.None;
+        }
+
+        /// <summary>
         /// [!] Add Work Item.
         /// </summary>
         /// <param name="_VKey"> input Virtual Key [!] </param>
         /// <returns> Void </returns>
-        private void Add_Work(int _VKey, bool _work)
+        private void FixKeyBoard(int _VKey, bool _work)
         {
             // Concatenating the enum with a string writes its member name, or the plain number
             // when the code is not a defined member. The suffix marks the entry as a lock (true)

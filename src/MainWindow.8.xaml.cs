@@ -13,7 +13,7 @@ namespace SmartLock
 {
     public partial class MainWindow : MahApps.Metro.Controls.MetroWindow
     {
-        private delegate nint MouseHookCallback(int nCode, nint wParam, nint lParam);
+        internal delegate nint LowLevelMouseProc(int nCode, nint wParam, nint lParam);
 
         private delegate nint KeyboardHookCallback(int nCode, nint wParam, nint lParam);
 
@@ -32,8 +32,8 @@ namespace SmartLock
 
         static MainWindow()
         {
-            WRZAAsZH2P = new MouseHookCallback(Opw05k9NU);
-            RDxA808DEn = IntPtr.Zero;
+            _mouseProc = new LowLevelMouseProc(MouseHookCallback);
+            _mouseHookID = IntPtr.Zero;
         }
 
         internal ListBox lbOption_Kind;
@@ -216,55 +216,57 @@ namespace SmartLock
         internal TextBlock txbDirectLock_Howto;
 
         internal Button btToTray;
+        internal TextBlock tbNew_Version;
+        internal Label lbNew_Version_Download;
 
         public void InitializeComponent()
         {
-            Loaded += fKMnvTokI;
-            Closing += wFA40L5n4;
-            ContentRendered += MeDKMDlku;
+            Loaded += Window_Loaded;
+            Closing += MainWindow_Closing;
+            ContentRendered += Window_ContentRendered;
 
             Menu menu = new Menu();
-            menu.Items.Add(CreateMenuItem(LQErVuOj4));
-            menu.Items.Add(CreateMenuItem(UrshNQ7ea));
-            menu.Items.Add(CreateMenuItem(yW8wUrBW1));
-            menu.Items.Add(CreateMenuItem(swedYghyi));
-            menu.Items.Add(CreateMenuItem(HdlL9NKDj));
-            menu.Items.Add(CreateMenuItem(njYFpPZ5L));
-            menu.Items.Add(CreateMenuItem(KHgodja4u));
+            menu.Items.Add(CreateMenuItem("Exit", MenuExit_Click));
+            menu.Items.Add(CreateMenuItem("Option", MenuOption_Click));
+            menu.Items.Add(CreateMenuItem("Data Folder", MenuDataFolder_Click));
+            menu.Items.Add(CreateMenuItem("Bug Report", MenuBugReport_Click));
+            menu.Items.Add(CreateMenuItem("How To", MenuHowTo_Click));
+            menu.Items.Add(CreateMenuItem("Site", MenuSite_Click));
+            menu.Items.Add(CreateMenuItem("Program Info", MenuProgramInfo_Click));
 
             lbOption_Kind = new ListBox();
-            lbOption_Kind.SelectionChanged += ilLxMfxWw;
+            lbOption_Kind.SelectionChanged += LbOption_Kind_SelectionChanged;
 
             tabOption_Main = new TabControl();
 
             btLock_No = new Button();
-            btLock_No.Click += kp7pkGNAf;
+            btLock_No.Click += BtnUnlockAll_Click;
             btLock_OnlyKeyboard = new Button();
-            btLock_OnlyKeyboard.Click += SJNfRvSUY;
+            btLock_OnlyKeyboard.Click += BtnLockKeyboard_Click;
             btLock_All = new Button();
-            btLock_All.Click += tp15uMNLl;
+            btLock_All.Click += BtnLockAll_Click;
 
             chkLock_Modifier = new CheckBox();
-            chkLock_Modifier.Checked += IhWepkQax;
-            chkLock_Modifier.Unchecked += TQcJSXOMY;
+            chkLock_Modifier.Checked += ChkLock_Modifier_Checked;
+            chkLock_Modifier.Unchecked += ChkLock_Modifier_Unchecked;
             chkLock_Function = new CheckBox();
-            chkLock_Function.Checked += DonyG0lQX;
-            chkLock_Function.Unchecked += QRtCmYV7D;
+            chkLock_Function.Checked += ChkLock_Function_Checked;
+            chkLock_Function.Unchecked += ChkLock_Function_Unchecked;
             chkLock_AZ = new CheckBox();
-            chkLock_AZ.Checked += N2hkmbxQ9;
-            chkLock_AZ.Unchecked += qWgVcU8q8;
+            chkLock_AZ.Checked += ChkLock_AZ_Checked;
+            chkLock_AZ.Unchecked += ChkLock_AZ_Unchecked;
             chkLock_Num = new CheckBox();
-            chkLock_Num.Checked += xie9ARcFb;
-            chkLock_Num.Unchecked += QicMmDTNi;
+            chkLock_Num.Checked += ChkLock_Num_Checked;
+            chkLock_Num.Unchecked += ChkLock_Num_Unchecked;
             chkLockEtc = new CheckBox();
-            chkLockEtc.Checked += zJrWeVYr2;
-            chkLockEtc.Unchecked += jkUQVsIhu;
+            chkLockEtc.Checked += ChkLockEtc_Checked;
+            chkLockEtc.Unchecked += ChkLockEtc_Unchecked;
             chkLock_Mouse = new CheckBox();
-            chkLock_Mouse.Checked += mvVbFU1WH;
-            chkLock_Mouse.Unchecked += p7mXpwTvr;
+            chkLock_Mouse.Checked += ChkLock_Mouse_Checked;
+            chkLock_Mouse.Unchecked += ChkLock_Mouse_Unchecked;
             chkLock_SpeakerMic = new CheckBox();
-            chkLock_SpeakerMic.Checked += idIPUur7P;
-            chkLock_SpeakerMic.Unchecked += TMyZ5H4li;
+            chkLock_SpeakerMic.Checked += ChkLock_SpeakerMic_Checked;
+            chkLock_SpeakerMic.Unchecked += ChkLock_SpeakerMic_Unchecked;
 
             AddPage(tabOption_Main, CreateStack(
                 CreateRow(btLock_No, btLock_OnlyKeyboard, btLock_All),
@@ -416,18 +418,18 @@ namespace SmartLock
 
             cbModifierKey = new ComboBox();
             cbNormalKey = new ComboBox();
-            Button btCombinationKey_Add = new Button();
-            btCombinationKey_Add.Click += M0iUtkCvUj;
+            Button btCombinationKey_Add = new Button { Content = "Add" };
+            btCombinationKey_Add.Click += OnSelect_Add_CombinationKey;
             lbCombinationKey = new ListBox();
-            Button btCombinationKey_First = new Button();
-            btCombinationKey_First.Click += VBFUNw4RXL;
-            Button btCombinationKey_Second = new Button();
-            btCombinationKey_Second.Click += MFEURokuMy;
-            Button btCombinationKey_Third = new Button();
-            btCombinationKey_Third.Click += QbuUvXKEc7;
+            Button btCombinationKey_First = new Button { Content = "Sort Up" };
+            btCombinationKey_First.Click += OnSort_ListBoxItems_Upper;
+            Button btCombinationKey_Second = new Button { Content = "Sort Down" };
+            btCombinationKey_Second.Click += OnSort_ListBoxItems_Lower;
+            Button btCombinationKey_Third = new Button { Content = "Delete" };
+            btCombinationKey_Third.Click += OnDelete_Selection_Item;
             lbCombinationKey_Howto = new Label();
             linkCombinationKey_Howto = new Hyperlink();
-            linkCombinationKey_Howto.RequestNavigate += DQfUnTylKX;
+            linkCombinationKey_Howto.RequestNavigate += Hyperlink_Method6_RequestNavigate;
             txbCombinationKey_Howto = new TextBlock();
 
             AddPage(tabOption_Main, CreateStack(
@@ -448,18 +450,18 @@ namespace SmartLock
 
             chkSpeakerMic = new CheckBox();
             chkPassword_AtCancal = new CheckBox();
-            chkPassword_AtCancal.Checked += YSnU0PBLxy;
-            chkPassword_AtCancal.Unchecked += D31UuA22m8;
+            chkPassword_AtCancal.Checked += OnChange_Must_Password_AtCancel_Checked;
+            chkPassword_AtCancal.Unchecked += OnChange_Must_Password_AtCancel_Unchecked;
 
             AddPage(tabOption_Main, CreateStack(chkSpeakerMic, chkPassword_AtCancal));
 
             rbDurationTime_Lock = new RadioButton();
-            rbDurationTime_Lock.Checked += Qk1UrTukxr;
+            rbDurationTime_Lock.Checked += OnChange_TimeLock_Mode_DurationTime;
             rbAtTime_Lock = new RadioButton();
-            rbAtTime_Lock.Checked += cGCUdI4Spf;
+            rbAtTime_Lock.Checked += OnChange_TimeLock_Mode_AtTime;
             lbTimeLock_Howto = new Label();
             linkTimeLock_Howto = new Hyperlink();
-            linkTimeLock_Howto.RequestNavigate += JiCUBJh5hj;
+            linkTimeLock_Howto.RequestNavigate += Hyperlink_Method7_RequestNavigate;
             txbTimeLock_Howto = new TextBlock();
 
             tabTimeLock_Kind = new TabControl();
@@ -469,9 +471,9 @@ namespace SmartLock
             tbDurationTimeLock_Message1 = new TextBlock();
             tbDurationTimeLock_Countdown = new TextBlock();
             btDurationTimeLock_Start = new Button();
-            btDurationTimeLock_Start.Click += BR6UhZvI6l;
+            btDurationTimeLock_Start.Click += OnClick_DurationTimeLock_Start;
             btDurationTimeLock_Cancel = new Button();
-            btDurationTimeLock_Cancel.Click += tUKUw4KO95;
+            btDurationTimeLock_Cancel.Click += OnCLick_DurationTimeLock_Cancel;
 
             AddPage(tabTimeLock_Kind, CreateStack(
                 CreateRow(cbDurationTimeLock_Hour, cbDurationTimeLock_Minute),
@@ -480,13 +482,13 @@ namespace SmartLock
                 CreateRow(btDurationTimeLock_Start, btDurationTimeLock_Cancel)));
 
             dtpAtTime_Picker = new MahApps.Metro.Controls.DateTimePicker();
-            dtpAtTime_Picker.SelectedDateTimeChanged += smGUFSVZVg;
+            dtpAtTime_Picker.SelectedDateTimeChanged += OnDateTimeLock_DateChange;
             tbAtTimeLock_Message1 = new TextBlock();
             tbAtTimeLock_Countdown = new TextBlock();
             btAtTimeLock_Start = new Button();
-            btAtTimeLock_Start.Click += ORqUo8L82s;
+            btAtTimeLock_Start.Click += OnClickd_AtTimeLock_Start;
             btAtTimeLock_Cancel = new Button();
-            btAtTimeLock_Cancel.Click += syAUDhyTJT;
+            btAtTimeLock_Cancel.Click += btAtTimeLock_Cancel_Click;
 
             AddPage(tabTimeLock_Kind, CreateStack(
                 dtpAtTime_Picker,
@@ -502,14 +504,14 @@ namespace SmartLock
 
             cbSmartKey = new ComboBox();
             cbToggleKey = new ComboBox();
-            Button btSmartToggleKey_Add = new Button();
-            btSmartToggleKey_Add.Click += DCbUHBEoIS;
+            Button btSmartToggleKey_Add = new Button { Content = "Add" };
+            btSmartToggleKey_Add.Click += btSmartKey_Add_Click;
             lbSmartToggleKey = new ListBox();
-            Button btSmartToggleKey_Remove = new Button();
-            btSmartToggleKey_Remove.Click += moPU4cKqnf;
+            Button btSmartToggleKey_Remove = new Button { Content = "Remove" };
+            btSmartToggleKey_Remove.Click += btSmartKey_Remove_Click;
             lbSmartKey_Howto = new Label();
             linkSmartKey_Howto = new Hyperlink();
-            linkSmartKey_Howto.RequestNavigate += HiBUp01OBi;
+            linkSmartKey_Howto.RequestNavigate += Hyperlink_Method8_RequestNavigate;
             txbSmartKey_Howto = new TextBlock();
 
             AddPage(tabOption_Main, CreateStack(
@@ -520,18 +522,18 @@ namespace SmartLock
                 txbSmartKey_Howto));
 
             btDirectLock_Start = new Button();
-            btDirectLock_Start.Click += xPaUft7IZG;
+            btDirectLock_Start.Click += btDirectLock_Lock_Click;
             btDirectLock_End = new Button();
-            btDirectLock_End.Click += xTVU5FPb1R;
+            btDirectLock_End.Click += btDirectLock_Lock_Cancel_Click;
             btDirectUnlock_Start = new Button();
-            btDirectUnlock_Start.Click += VyKUejSVTZ;
+            btDirectUnlock_Start.Click += btDirectLock_Unlock_Click;
             btDirectUnlock_End = new Button();
-            btDirectUnlock_End.Click += tDoUJywSNU;
+            btDirectUnlock_End.Click += btDirectLock_Unlock_Cancel_Click;
             tbMessage_DirectLockUnlock = new TextBlock();
             lbDirectLock_Work = new ListBox();
             lbDirectLock_Howto = new Label();
             linkDirectLock_Howto = new Hyperlink();
-            linkDirectLock_Howto.RequestNavigate += BZ6Uy8SDpY;
+            linkDirectLock_Howto.RequestNavigate += Hyperlink_Method9_RequestNavigate;
             txbDirectLock_Howto = new TextBlock();
 
             AddPage(tabOption_Main, CreateStack(
@@ -542,7 +544,13 @@ namespace SmartLock
                 txbDirectLock_Howto));
 
             btToTray = new Button();
-            btToTray.Click += e8QDhilTr;
+            btToTray.Click += BtnToTray_Click;
+            tbNew_Version = new TextBlock();
+            lbNew_Version_Download = new Label { Visibility = Visibility.Collapsed };
+            Hyperlink linkNew_Version_Download = new Hyperlink(new Run("Download")) { NavigateUri = new Uri("https://smartlock.example/download") };
+            linkNew_Version_Download.RequestNavigate += OnDownload;
+            lbNew_Version_Download.Content = new TextBlock(linkNew_Version_Download);
+            WrapPanel version = CreateRow(tbNew_Version, lbNew_Version_Download);
 
             Grid body = new Grid();
             body.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
@@ -555,16 +563,18 @@ namespace SmartLock
             DockPanel root = new DockPanel();
             DockPanel.SetDock(menu, Dock.Top);
             DockPanel.SetDock(btToTray, Dock.Bottom);
+            DockPanel.SetDock(version, Dock.Bottom);
             root.Children.Add(menu);
             root.Children.Add(btToTray);
+            root.Children.Add(version);
             root.Children.Add(body);
 
             Content = root;
         }
 
-        private static MenuItem CreateMenuItem(RoutedEventHandler click)
+        private static MenuItem CreateMenuItem(string header, RoutedEventHandler click)
         {
-            MenuItem item = new MenuItem();
+            MenuItem item = new MenuItem { Header = header };
             item.Click += click;
             return item;
         }
@@ -591,6 +601,10 @@ namespace SmartLock
 
         private static Label CreateHowto(Label label, Hyperlink link)
         {
+            // A Hyperlink raises RequestNavigate only when it has a NavigateUri; its handler opens
+            // the page of its own method.
+            link.Inlines.Add("How to use");
+            link.NavigateUri = new Uri("http://vendor.example/software/smart-lock/");
             label.Content = new TextBlock(link);
             return label;
         }

@@ -1,5 +1,4 @@
 using MahApps.Metro.Controls;
-using MahApps.Metro.Controls.Dialogs;
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -18,6 +17,9 @@ using System.Windows.Forms;
 using static SmartLock.util.Commons;
 using static SmartLock.Data.Variables;
 using SmartLock.util;
+using SmartLock.Etc_1;
+using SmartLock.Etc_1.License_Manage;
+using System.Reflection;
 
 namespace SmartLock
 {
@@ -26,6 +28,82 @@ namespace SmartLock
     /// </summary>
     public partial class MainWindow : MetroWindow
     {
+        private readonly Program_Setting_IO _Program_Setting_IO = new Program_Setting_IO();
+        private readonly NotifyIcon _Tray_Icon = new NotifyIcon();
+
+        private DateTime duration_time_lock_start_date;
+        private DateTime duration_time_lock_tick;
+        private TimeSpan duration_time_lock_duration;
+        private TimeSpan duration_time_lock_ratio;
+        private TimeSpan left_time;
+        private readonly DispatcherTimer timer_Timelock = new DispatcherTimer();
+
+        private DateTime SelectingDateTime;
+        private TimeSpan at_time_lock_duration;
+        private DateTime _AtTimeLock_Now;
+        private TimeSpan _AtTimeLock_Remain;
+        private double _Countdown_TotalSeconds;
+        private double _Countdown_Hour;
+        private double _Countdown_Minute;
+        private double _Countdown_Second;
+        private readonly DispatcherTimer timerAtTimeLock_CheckTime = new DispatcherTimer();
+
+        /// <summary>
+        /// Static, like _hookID, because MouseHookCallback is static. The delegate is kept so the
+        /// garbage collector cannot reclaim it while the hook still calls it.
+        /// </summary>
+        private static LowLevelMouseProc _mouseProc;
+        private static IntPtr _mouseHookID;
+
+        /// <summary>
+        /// Builds the window, loads the saved settings and sets up the tray icon. A second copy of
+        /// the program shuts down here, after the load, so its save on closing writes back what it
+        /// read.
+        /// </summary>
+        public MainWindow()
+        {
+            InitializeComponent();
+
+            // The group handlers tell their boxes apart by Name, so each control takes the name of
+            // its field. Boxes and buttons show that name, without its prefix, as their caption.
+            foreach (FieldInfo field in typeof(MainWindow).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (field.GetValue(this) is FrameworkElement element)
+                {
+                    element.Name = field.Name;
+                    if (element is System.Windows.Controls.Primitives.ButtonBase button)
+                    {
+                        button.Content = field.Name.TrimStart("abcdefghijklmnopqrstuvwxyz".ToCharArray()).Replace('_', ' ');
+                    }
+                }
+            }
+            // One entry per page of tabOption_Main, in the same order.
+            lbOption_Kind.ItemsSource = new string[] { "Lock", "Modifier Keys", "Function Keys", "A - Z", "Numbers", "Other Keys",
+                "Combination Keys", "Mouse", "Speaker / Password", "Time Lock", "Smart Key", "Direct Lock" };
+            Title = "SmartLock v" + Program_Settings._Curr_Program_Version;
+
+            _Program_Setting_IO.Process_FolderFile(this);
+            _Program_Setting_IO.Check_Version_OfProgramSettingFile();
+            _Program_Setting_IO.Load_ProgramSettings_FromFile();
+            _Program_Setting_IO.Check_Version_OfOptionMenuSettingFile();
+            _Program_Setting_IO.Load_OptionMenuSettings_FromFile(this);
+            _Program_Setting_IO.Check_Version_OfLockCombinationKeyFile();
+            _Program_Setting_IO.Load_LockCombinationKey_FromFile();
+            _Program_Setting_IO.Check_Version_OfSmartToggleKeyFile();
+            _Program_Setting_IO.Load_SmartToggleKey_FromFile();
+
+            License_Manager license_manager = new License_Manager();
+            if (license_manager.Is_InternetConnected())
+            {
+                string new_version = license_manager.Get_NewVersion();
+                tbNew_Version.Text = new_version;
+                license_manager.Is_Update_Needed(new_version, Title, tbNew_Version, lbNew_Version_Download);
+            }
+
+            Tray_Icon_Variables();
+            Check_Duplicate_Process();
+        }
+
         /// <summary>
         /// Wires every checkbox to one shared handler per group, then restores the saved lock state
         /// and sets up the default timing controls.
@@ -284,11 +362,19 @@ namespace SmartLock
 
             // 트레이 아이콘 설정
             _Tray_Icon.Icon = new Icon($"{System.Windows.Forms.Application.StartupPath}" + Strings.Icon_Tray);
-            _Tray_Icon.MouseClick += _Tray_Icon_MouseClick;
+            _Tray_Icon.MouseClick += TrayIcon_MouseDoubleClick;
 
             // Tray Icon 시작시에는 꺼두고 시작
             _Tray_Icon.Visible = false;
             Enable_TrayIcon();
+            if (Program_Settings._Is_Start_EveOptionMenu)
+            {
+                Disable_TrayIcon();
+            }
+            if (_Program_Setting_IO.Is_Output_UseTip())
+            {
+                new wndUseTip().Show();
+            }
 
             // 각 리스트별 풀어준 키 Keyboard Lock
             for (int i = 0; i < Data.Curr_State._Disable_Modifier_List.Count; i++)
@@ -319,11 +405,11 @@ namespace SmartLock
             SpeakerMic_Begin();
             RadioBox_Begin();
             Combobox_Begin();
-            SetUpTime_Begin();
+            Init_DurationTime();
 
             Event_BtCurrTime_Nominal_Lock();
             Event_BtCurrTime_Nominal_Unlock();
-            Event_BtDirect_Lock_Unlock();
+            Refresh_DirectLock_View();
 
             // Selects duration mode with index 0 in the hour list and index 5 in the minute list
             // as the starting values.
@@ -338,6 +424,64 @@ namespace SmartLock
 
         private void Window_ContentRendered(object sender, EventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Installs the keyboard hook and the mouse hook; MainWindow_Closing releases both.
+        /// </summary>
+        private void Set_Modifier_Event()
+        {
+            Init_SetWindowHookEx();
+            _mouseHookID = SetMouseHook(_mouseProc);
+        }
+
+        private void SpeakerMic_Begin()
+        {
+            if (Curr_State._Is_Off_SpeakerMic)
+            {
+                SW_SpeakerMic(true);
+            }
+        }
+
+        private void RadioBox_Begin()
+        {
+            switch (Curr_State._TimeLock_Mode)
+            {
+                case Variables.TimeLockMode.DurationTime_Lock:
+                    rbDurationTime_Lock.IsChecked = true;
+                    break;
+                case Variables.TimeLockMode.AtTime_Lock:
+                    rbAtTime_Lock.IsChecked = true;
+                    break;
+            }
+        }
+
+        private void Combobox_Begin()
+        {
+            Init_ModifierKey();
+            Init_NormalKey();
+            Init_SmartKey();
+            Init_ToggleKey();
+            Refresh_CombinationKey_List();
+            Refresh_SmartToggleKey_List();
+        }
+
+        /// <summary>
+        /// The duration lock's message and countdown start hidden; its start handler shows them.
+        /// </summary>
+        private void Event_BtCurrTime_Nominal_Lock()
+        {
+            tbDurationTimeLock_Message1.Visibility = Visibility.Hidden;
+            tbDurationTimeLock_Countdown.Visibility = Visibility.Hidden;
+        }
+
+        /// <summary>
+        /// The at-time lock's message and countdown start hidden; its start handler shows them.
+        /// </summary>
+        private void Event_BtCurrTime_Nominal_Unlock()
+        {
+            tbAtTimeLock_Message1.Visibility = Visibility.Collapsed;
+            tbAtTimeLock_Countdown.Visibility = Visibility.Collapsed;
         }
 
         /// <summary>
@@ -401,7 +545,7 @@ namespace SmartLock
                 KBDLLHOOKSTRUCT kbdStruct = (KBDLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(KBDLLHOOKSTRUCT));
 
                 // In "lock now" mode, the next key pressed is itself recorded as disabled and
-                // pinned by FixKeyBoard, and it is never delivered.
+                // listed by FixKeyBoard, and it is never delivered.
                 if (Curr_State._Direct_Lock_Unlock == Variables.DirectLockUnlock.Now_Lock_Being)
                 {
                     // Second event of the same press: it is swallowed without locking the key
@@ -449,9 +593,9 @@ namespace SmartLock
                     return (IntPtr)1;
                 }
 
-                // A modifier key flips its own lock state instead of being blocked, and the event
-                // is still passed on afterwards.
-                mdYES = Check_Modifier_Key(Convert.ToInt32(kbdStruct.vkCode));
+                // A smart key flips the lock state of its toggle key instead of being blocked, and
+                // the event is still passed on afterwards.
+                mdYES = Is_SmartKey_Pressed(Convert.ToInt32(kbdStruct.vkCode));
                 if (mdYES)
                 {
                     // Second event of the same press: it is swallowed, so the flip below happens
@@ -461,10 +605,10 @@ namespace SmartLock
                         _modifierToggle = 0;
                         return (IntPtr)1;
                     }
-                    // The left and right variants are first mapped to one code by SametoKeyCode,
-                    // so the state is read and flipped for that code.
-                    int skCode = SametoKeyCode(Convert.ToInt32(kbdStruct.vkCode));
-                    bool mdLock = Get_Disable_Or_Enable_Kick(skCode);
+                    // The smart key is first mapped to its toggle key by Get_ToggleKey, so the
+                    // state is read and flipped for that code.
+                    int skCode = Get_ToggleKey(Convert.ToInt32(kbdStruct.vkCode));
+                    bool mdLock = !Is_Key_Unlocked(skCode);
 
                     // Inverts the current state. For example, if the code is currently locked it
                     // becomes unlocked, and the reverse.

@@ -16,6 +16,11 @@ namespace SmartLock.Data
         public static bool _Is_StartProgram;
 
 
+        public static string _Curr_Program_Version;
+        public static string _Curr_OptionMenu_SettingFile_Version;
+        public static string _Curr_SmartToggle_SettingFile_Version;
+
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Program_Settings()
         {
@@ -32,6 +37,10 @@ namespace SmartLock.Data
 
             _Is_Start_EveOptionMenu = true;
             _Is_StartProgram = true;
+
+            _Curr_Program_Version = "1.0.0";
+            _Curr_OptionMenu_SettingFile_Version = "1";
+            _Curr_SmartToggle_SettingFile_Version = "1";
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Windows;
-using MahApps.Metro;
 using MahApps.Metro.Controls;
 using SmartLock.Data;
 

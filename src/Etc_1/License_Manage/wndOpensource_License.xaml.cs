@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Windows;
-using MahApps.Metro;
 using MahApps.Metro.Controls;
 
 namespace SmartLock.Etc_1.License_Manage
