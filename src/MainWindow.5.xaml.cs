@@ -66,7 +66,8 @@ namespace SmartLock
             Curr_State._Is_Unselect_All_Etc      = true;
         }
         /// <summary>
-        /// Maps a key box of the Etc page to its virtual key by the box's name.
+        /// Maps a key box of the Etc page to its virtual key by the box's name. As in the other
+        /// groups, a name that matches no case gives A.
         /// </summary>
         Virtual_Key Etc_Key(object sender)
         {
@@ -109,7 +110,8 @@ namespace SmartLock
                 case nameof(chkWave):               return Virtual_Key.Wave;
                 case nameof(chkApplications):       return Virtual_Key.ApplicationsKey;
                 case nameof(chkKor_Eng):            return Virtual_Key.Kor_Eng;
-                default:                            return Virtual_Key.Chinese_Char;
+                case nameof(chkChinese_Char):       return Virtual_Key.Chinese_Char;
+                default:                            return Virtual_Key.A;
             }
         }
         /// <summary>
@@ -665,11 +667,11 @@ namespace SmartLock
                                                                      cbDurationTimeLock_Minute.SelectedIndex,
                                                                      0)  ;
 
-            timerAtTimeLock_CheckTime.Interval                = TimeSpan.FromSeconds(1);
+            timerAtTimeLock_CheckTime.Interval       = TimeSpan.FromSeconds(1);
             // Same detach-then-attach pattern as the duration timer, so repeated starts keep a
             // single tick handler.
-            timerAtTimeLock_CheckTime.Tick                   -= timerAtTimeLock_CheckTime_Tick;
-            timerAtTimeLock_CheckTime.Tick                   += timerAtTimeLock_CheckTime_Tick;
+            timerAtTimeLock_CheckTime.Tick          -= timerAtTimeLock_CheckTime_Tick;
+            timerAtTimeLock_CheckTime.Tick          += timerAtTimeLock_CheckTime_Tick;
 
             timerAtTimeLock_CheckTime.Start();
         }
