@@ -430,7 +430,7 @@ namespace SmartLock
             lbCombinationKey_Howto = new Label();
             linkCombinationKey_Howto = new Hyperlink();
             linkCombinationKey_Howto.RequestNavigate += Hyperlink_Method6_RequestNavigate;
-            txbCombinationKey_Howto = new TextBlock();
+            txbCombinationKey_Howto = new TextBlock { Text = "Pick a modifier key and a key, then Add: that combination stays locked." };
 
             AddPage(tabOption_Main, CreateStack(
                 CreateRow(cbModifierKey, cbNormalKey, btCombinationKey_Add),
@@ -462,13 +462,13 @@ namespace SmartLock
             lbTimeLock_Howto = new Label();
             linkTimeLock_Howto = new Hyperlink();
             linkTimeLock_Howto.RequestNavigate += Hyperlink_Method7_RequestNavigate;
-            txbTimeLock_Howto = new TextBlock();
+            txbTimeLock_Howto = new TextBlock { Text = "Lock for hours and minutes, or until a date and time; Cancel ends the lock." };
 
             tabTimeLock_Kind = new TabControl();
 
             cbDurationTimeLock_Hour = new ComboBox();
             cbDurationTimeLock_Minute = new ComboBox();
-            tbDurationTimeLock_Message1 = new TextBlock();
+            tbDurationTimeLock_Message1 = new TextBlock { Text = "Locked for the chosen time. Time left:" };
             tbDurationTimeLock_Countdown = new TextBlock();
             btDurationTimeLock_Start = new Button();
             btDurationTimeLock_Start.Click += OnClick_DurationTimeLock_Start;
@@ -483,7 +483,7 @@ namespace SmartLock
 
             dtpAtTime_Picker = new MahApps.Metro.Controls.DateTimePicker();
             dtpAtTime_Picker.SelectedDateTimeChanged += OnDateTimeLock_DateChange;
-            tbAtTimeLock_Message1 = new TextBlock();
+            tbAtTimeLock_Message1 = new TextBlock { Text = "Locked until the chosen date and time. Time left:" };
             tbAtTimeLock_Countdown = new TextBlock();
             btAtTimeLock_Start = new Button();
             btAtTimeLock_Start.Click += OnClickd_AtTimeLock_Start;
@@ -512,7 +512,7 @@ namespace SmartLock
             lbSmartKey_Howto = new Label();
             linkSmartKey_Howto = new Hyperlink();
             linkSmartKey_Howto.RequestNavigate += Hyperlink_Method8_RequestNavigate;
-            txbSmartKey_Howto = new TextBlock();
+            txbSmartKey_Howto = new TextBlock { Text = "Pressing the smart key locks or unlocks its toggle key." };
 
             AddPage(tabOption_Main, CreateStack(
                 CreateRow(cbSmartKey, cbToggleKey, btSmartToggleKey_Add),
@@ -534,7 +534,7 @@ namespace SmartLock
             lbDirectLock_Howto = new Label();
             linkDirectLock_Howto = new Hyperlink();
             linkDirectLock_Howto.RequestNavigate += Hyperlink_Method9_RequestNavigate;
-            txbDirectLock_Howto = new TextBlock();
+            txbDirectLock_Howto = new TextBlock { Text = "After Start, each key pressed is locked (or unlocked) until End." };
 
             AddPage(tabOption_Main, CreateStack(
                 CreateRow(btDirectLock_Start, btDirectLock_End, btDirectUnlock_Start, btDirectUnlock_End),
