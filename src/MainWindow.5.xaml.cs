@@ -621,7 +621,7 @@ namespace SmartLock
         }
         void OnDateTimeLock_DateChange(object sender, RoutedPropertyChangedEventArgs< DateTime? > e)
         {
-            SelectingDateTime       = dtpAtTime_Picker.SelectedDateTime.Value ;
+            SelectingDateTime       = dtpAtTime_Picker.SelectedDateTime.GetValueOrDefault() ;
         }
         /// <summary>
         /// Starts the at-time lock. A date must be picked and must lie in the future before the

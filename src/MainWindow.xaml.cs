@@ -523,8 +523,8 @@ namespace SmartLock
         /// <summary>
         /// Each toggle alternates between 0 and 1 on every hook call. The hook fires for both
         /// key-down and key-up, so for one physical press only the first event acts and the second
-        /// is only swallowed. If one event of a pair is missed, the toggle is out of phase until
-        /// the next odd event.
+        /// is only swallowed, or for a smart key only passed on. If one event of a pair is missed,
+        /// the toggle is out of phase until the next odd event.
         /// </summary>
         static int _lockToggle = 0;
         static int _unlockToggle = 0;
@@ -598,12 +598,12 @@ namespace SmartLock
                 mdYES = Is_SmartKey_Pressed(Convert.ToInt32(kbdStruct.vkCode));
                 if (mdYES)
                 {
-                    // Second event of the same press: it is swallowed, so the flip below happens
-                    // once per press.
+                    // Second event of the same press: it is passed on without a flip, so the flip
+                    // below happens once per press and the key is not left held down.
                     if (_modifierToggle == 1)
                     {
                         _modifierToggle = 0;
-                        return (IntPtr)1;
+                        return CallNextHookEx(_hookID, nCode, wParam, lParam);
                     }
                     // The smart key is first mapped to its toggle key by Get_ToggleKey, so the
                     // state is read and flipped for that code.

@@ -422,6 +422,7 @@ namespace SmartLock.Data
             Curr_State._Disable_AZ_List.Clear();
             Curr_State._Disable_Num_List.Clear();
             Curr_State._Disable_Etc_List.Clear();
+            Curr_State._Disable_Mouse_List.Clear();
 
 
             try
