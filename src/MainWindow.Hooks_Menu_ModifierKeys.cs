@@ -2,6 +2,7 @@ using MahApps.Metro.Controls;
 using SmartLock.Data;
 using SmartLock.Etc_1;
 using SmartLock.Option;
+using SmartLock.util;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -225,7 +226,7 @@ namespace SmartLock
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MenuDataFolder_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start(Program_Settings.Basic_DataFolder_Path + CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(232));
+            Process.Start(Program_Settings.Basic_DataFolder_Path + Hidden_Strings.Get(232));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -455,35 +456,35 @@ namespace SmartLock
         {
             Variables.Virtual_Key key = Variables.Virtual_Key.A;
             string name = ((System.Windows.Controls.CheckBox)sender).Name;
-            if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(238))
+            if (name == Hidden_Strings.Get(238))
             {
                 key = Variables.Virtual_Key.LeftCtrl;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(264))
+            else if (name == Hidden_Strings.Get(264))
             {
                 key = Variables.Virtual_Key.LeftAlt;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(288))
+            else if (name == Hidden_Strings.Get(288))
             {
                 key = Variables.Virtual_Key.LeftShift;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(316))
+            else if (name == Hidden_Strings.Get(316))
             {
                 key = Variables.Virtual_Key.LeftWindow;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(346))
+            else if (name == Hidden_Strings.Get(346))
             {
                 key = Variables.Virtual_Key.RightCtrl;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(374))
+            else if (name == Hidden_Strings.Get(374))
             {
                 key = Variables.Virtual_Key.RightAlt;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(400))
+            else if (name == Hidden_Strings.Get(400))
             {
                 key = Variables.Virtual_Key.RightShift;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(430))
+            else if (name == Hidden_Strings.Get(430))
             {
                 key = Variables.Virtual_Key.RightWindow;
             }
@@ -502,40 +503,40 @@ namespace SmartLock
             System.Windows.Controls.CheckBox chkTarget = (System.Windows.Controls.CheckBox)sender;
             // One checkbox name is ignored entirely, so unchecking it changes neither the list nor
             // the select-all box.
-            if (chkTarget.Name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(462))
+            if (chkTarget.Name == Hidden_Strings.Get(462))
             {
                 return;
             }
             string name = chkTarget.Name;
-            if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(238))
+            if (name == Hidden_Strings.Get(238))
             {
                 key = Variables.Virtual_Key.LeftCtrl;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(264))
+            else if (name == Hidden_Strings.Get(264))
             {
                 key = Variables.Virtual_Key.LeftAlt;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(288))
+            else if (name == Hidden_Strings.Get(288))
             {
                 key = Variables.Virtual_Key.LeftShift;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(316))
+            else if (name == Hidden_Strings.Get(316))
             {
                 key = Variables.Virtual_Key.LeftWindow;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(346))
+            else if (name == Hidden_Strings.Get(346))
             {
                 key = Variables.Virtual_Key.RightCtrl;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(374))
+            else if (name == Hidden_Strings.Get(374))
             {
                 key = Variables.Virtual_Key.RightAlt;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(400))
+            else if (name == Hidden_Strings.Get(400))
             {
                 key = Variables.Virtual_Key.RightShift;
             }
-            else if (name == CYghyig0jYpPZ5LbHg.J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(430))
+            else if (name == Hidden_Strings.Get(430))
             {
                 key = Variables.Virtual_Key.RightWindow;
             }

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using MahApps.Metro.Controls;
-using SmartLock.CYghyig0jYpPZ5LbHg;
+using SmartLock.util;
 
 namespace SmartLock
 {
@@ -14,107 +14,107 @@ namespace SmartLock
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
 			string name = ((CheckBox)o).Name;
-			if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(684))
+			if (name == Hidden_Strings.Get(684))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.A;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(696))
+			else if (name == Hidden_Strings.Get(696))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.B;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(708))
+			else if (name == Hidden_Strings.Get(708))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.C;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(720))
+			else if (name == Hidden_Strings.Get(720))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.D;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(732))
+			else if (name == Hidden_Strings.Get(732))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.E;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(744))
+			else if (name == Hidden_Strings.Get(744))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.F;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(756))
+			else if (name == Hidden_Strings.Get(756))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.G;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(768))
+			else if (name == Hidden_Strings.Get(768))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.H;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(780))
+			else if (name == Hidden_Strings.Get(780))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.I;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(792))
+			else if (name == Hidden_Strings.Get(792))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.J;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(804))
+			else if (name == Hidden_Strings.Get(804))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.K;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(816))
+			else if (name == Hidden_Strings.Get(816))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.L;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(828))
+			else if (name == Hidden_Strings.Get(828))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.M;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(840))
+			else if (name == Hidden_Strings.Get(840))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.N;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(852))
+			else if (name == Hidden_Strings.Get(852))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.O;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(864))
+			else if (name == Hidden_Strings.Get(864))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.P;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(876))
+			else if (name == Hidden_Strings.Get(876))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Q;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(888))
+			else if (name == Hidden_Strings.Get(888))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.R;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(900))
+			else if (name == Hidden_Strings.Get(900))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.S;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(912))
+			else if (name == Hidden_Strings.Get(912))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.T;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(924))
+			else if (name == Hidden_Strings.Get(924))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.U;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(936))
+			else if (name == Hidden_Strings.Get(936))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.V;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(948))
+			else if (name == Hidden_Strings.Get(948))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.W;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(960))
+			else if (name == Hidden_Strings.Get(960))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.X;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(972))
+			else if (name == Hidden_Strings.Get(972))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Y;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(984))
+			else if (name == Hidden_Strings.Get(984))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Z;
 			}
@@ -216,83 +216,83 @@ namespace SmartLock
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
 			string name = ((CheckBox)o).Name;
-			if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(996))
+			if (name == Hidden_Strings.Get(996))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num0;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1014))
+			else if (name == Hidden_Strings.Get(1014))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num1;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1032))
+			else if (name == Hidden_Strings.Get(1032))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num2;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1050))
+			else if (name == Hidden_Strings.Get(1050))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num3;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1068))
+			else if (name == Hidden_Strings.Get(1068))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num4;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1086))
+			else if (name == Hidden_Strings.Get(1086))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num5;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1104))
+			else if (name == Hidden_Strings.Get(1104))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num6;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1122))
+			else if (name == Hidden_Strings.Get(1122))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num7;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1140))
+			else if (name == Hidden_Strings.Get(1140))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num8;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1158))
+			else if (name == Hidden_Strings.Get(1158))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num9;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1176))
+			else if (name == Hidden_Strings.Get(1176))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad0;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1200))
+			else if (name == Hidden_Strings.Get(1200))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad1;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1224))
+			else if (name == Hidden_Strings.Get(1224))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad2;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1248))
+			else if (name == Hidden_Strings.Get(1248))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad3;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1272))
+			else if (name == Hidden_Strings.Get(1272))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad4;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1296))
+			else if (name == Hidden_Strings.Get(1296))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad5;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1320))
+			else if (name == Hidden_Strings.Get(1320))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad6;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1344))
+			else if (name == Hidden_Strings.Get(1344))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad7;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1368))
+			else if (name == Hidden_Strings.Get(1368))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad8;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1392))
+			else if (name == Hidden_Strings.Get(1392))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad9;
 			}
@@ -309,83 +309,83 @@ namespace SmartLock
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
 			string name = ((CheckBox)o).Name;
-			if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(996))
+			if (name == Hidden_Strings.Get(996))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num0;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1014))
+			else if (name == Hidden_Strings.Get(1014))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num1;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1032))
+			else if (name == Hidden_Strings.Get(1032))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num2;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1050))
+			else if (name == Hidden_Strings.Get(1050))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num3;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1068))
+			else if (name == Hidden_Strings.Get(1068))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num4;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1086))
+			else if (name == Hidden_Strings.Get(1086))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num5;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1104))
+			else if (name == Hidden_Strings.Get(1104))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num6;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1122))
+			else if (name == Hidden_Strings.Get(1122))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num7;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1140))
+			else if (name == Hidden_Strings.Get(1140))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num8;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1158))
+			else if (name == Hidden_Strings.Get(1158))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num9;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1176))
+			else if (name == Hidden_Strings.Get(1176))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad0;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1200))
+			else if (name == Hidden_Strings.Get(1200))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad1;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1224))
+			else if (name == Hidden_Strings.Get(1224))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad2;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1248))
+			else if (name == Hidden_Strings.Get(1248))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad3;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1272))
+			else if (name == Hidden_Strings.Get(1272))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad4;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1296))
+			else if (name == Hidden_Strings.Get(1296))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad5;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1320))
+			else if (name == Hidden_Strings.Get(1320))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad6;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1344))
+			else if (name == Hidden_Strings.Get(1344))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad7;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1368))
+			else if (name == Hidden_Strings.Get(1368))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad8;
 			}
-			else if (name == J8UrBWK19dl9NKDjLw.xaB8e6Vw1E(1392))
+			else if (name == Hidden_Strings.Get(1392))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.KeyPad9;
 			}
