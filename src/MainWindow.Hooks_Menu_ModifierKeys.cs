@@ -6,7 +6,6 @@ using SmartLock.util;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using static SmartLock.util.Commons;
@@ -19,7 +18,6 @@ namespace SmartLock
         /// Decides whether a key press should be swallowed. Modifier state is read from WPF's
         /// keyboard state, not from the hook data, so it reflects what is held when this runs.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool Check_NonDisableKeyBoard(int vkCode)
         {
             bool isCtrl = false;
@@ -138,7 +136,6 @@ namespace SmartLock
             WM_MOUSEWHEEL = 0x020A
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static IntPtr SetMouseHook(LowLevelMouseProc proc)
         {
             // Both the process and its module are disposed once the hook call returns. Only the
@@ -152,7 +149,6 @@ namespace SmartLock
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static IntPtr MouseHookCallback(int nCode, IntPtr wParam, IntPtr lParam)
         {
             // A negative nCode must not be handled, so it falls through to the pass-on call at the
@@ -205,77 +201,65 @@ namespace SmartLock
             return CallNextHookEx(_mouseHookID, nCode, wParam, lParam);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void TrayIcon_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             Disable_TrayIcon();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MenuExit_Click(object sender, RoutedEventArgs e)
         {
             System.Windows.Application.Current.Shutdown();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MenuOption_Click(object sender, RoutedEventArgs e)
         {
             new wndOption_Edit().ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MenuDataFolder_Click(object sender, RoutedEventArgs e)
         {
             Process.Start(Program_Settings.Basic_DataFolder_Path + Hidden_Strings.Get(232));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MenuBugReport_Click(object sender, RoutedEventArgs e)
         {
             wndContactUs wnd = new wndContactUs(Title);
             wnd.ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MenuHowTo_Click(object sender, RoutedEventArgs e)
         {
             wndHowTo wnd = new wndHowTo();
             wnd.ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MenuSite_Click(object sender, RoutedEventArgs e)
         {
             wnddralatra_Site wnd = new wnddralatra_Site();
             wnd.ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MenuProgramInfo_Click(object sender, RoutedEventArgs e)
         {
             wndProgramInfo wnd = new wndProgramInfo();
             wnd.ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void BtnToTray_Click(object sender, RoutedEventArgs e)
         {
             Enable_TrayIcon();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LbOption_Kind_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             tabOption_Main.SelectedIndex = lbOption_Kind.SelectedIndex;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkTopmost_Checked(object sender, RoutedEventArgs e)
         {
             Topmost = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkTopmost_Unchecked(object sender, RoutedEventArgs e)
         {
             Topmost = false;
@@ -285,7 +269,6 @@ namespace SmartLock
         /// Settings are written before the hooks and timers are torn down. The option-menu save
         /// reads the window's controls, so it needs the window still alive.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MainWindow_Closing(object sender, CancelEventArgs e)
         {
             _Program_Setting_IO.Save_ProgramSettings_ToFile();
@@ -306,7 +289,6 @@ namespace SmartLock
         /// change, so going through true forces the clearing handlers to run even if a box was
         /// already false.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void BtnUnlockAll_Click(object sender, RoutedEventArgs e)
         {
             // The Checked handlers set _Is_Unselect_All_Modifier to true. The following Unchecked
@@ -335,7 +317,6 @@ namespace SmartLock
             chkLock_SpeakerMic.IsChecked = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void BtnLockKeyboard_Click(object sender, RoutedEventArgs e)
         {
             chkLock_Modifier.IsChecked = true;
@@ -347,7 +328,6 @@ namespace SmartLock
             chkLock_SpeakerMic.IsChecked = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void BtnLockAll_Click(object sender, RoutedEventArgs e)
         {
             chkLock_Modifier.IsChecked = true;
@@ -363,85 +343,71 @@ namespace SmartLock
         /// Each lock group box drives its select-all box, which in turn checks every key in that
         /// group.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_Modifier_Checked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_Modifier.IsChecked = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_Modifier_Unchecked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_Modifier.IsChecked = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_Function_Checked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_Function.IsChecked = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_Function_Unchecked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_Function.IsChecked = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_AZ_Checked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_AZ.IsChecked = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_AZ_Unchecked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_AZ.IsChecked = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_Num_Checked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_Num.IsChecked = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_Num_Unchecked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_Num.IsChecked = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLockEtc_Checked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_Etc.IsChecked = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLockEtc_Unchecked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_Etc.IsChecked = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_Mouse_Checked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_Mouse.IsChecked = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_Mouse_Unchecked(object sender, RoutedEventArgs e)
         {
             chkSelect_All_Mouse.IsChecked = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_SpeakerMic_Checked(object sender, RoutedEventArgs e)
         {
             chkSpeakerMic.IsChecked = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLock_SpeakerMic_Unchecked(object sender, RoutedEventArgs e)
         {
             chkSpeakerMic.IsChecked = false;
@@ -451,7 +417,6 @@ namespace SmartLock
         /// Maps the sender's checkbox name to a virtual key and adds it to the plain modifier block
         /// list. An unmatched name leaves the key as A.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLeftCtrl_Checked(object sender, RoutedEventArgs e)
         {
             Variables.Virtual_Key key = Variables.Virtual_Key.A;
@@ -496,7 +461,6 @@ namespace SmartLock
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkLeftCtrl_Unchecked(object sender, RoutedEventArgs e)
         {
             Variables.Virtual_Key key = Variables.Virtual_Key.A;
@@ -553,7 +517,6 @@ namespace SmartLock
         /// Checking each child fires ChkLeftCtrl_Checked, which fills _Disable_Modifier_List. The
         /// flag is set afterwards, so a later uncheck of the select-all box clears all children.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkSelect_All_Modifier_Checked(object sender, RoutedEventArgs e)
         {
             chkLeftCtrl.IsChecked = true;
@@ -567,7 +530,6 @@ namespace SmartLock
             Curr_State._Is_Unselect_All_Modifier = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChkSelect_All_Modifier_Unchecked(object sender, RoutedEventArgs e)
         {
             // When a single key was unchecked, the flag is false and the remaining keys stay

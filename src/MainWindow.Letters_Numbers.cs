@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using MahApps.Metro.Controls;
@@ -9,7 +8,6 @@ namespace SmartLock
 {
 	public partial class MainWindow : MetroWindow
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChkA_Unchecked(object o, RoutedEventArgs s)
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
@@ -131,7 +129,6 @@ namespace SmartLock
 			this.chkSelect_All_AZ.IsChecked = new bool?(false);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChkSelect_All_AZ_Checked(object o, RoutedEventArgs s)
 		{
 			// WPF raises Checked only when the value changes. Letters that are already ticked
@@ -168,7 +165,6 @@ namespace SmartLock
 			Data.Curr_State._Is_Unselect_All_AZ = true;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChkSelect_All_AZ_Unchecked(object o, System.Windows.RoutedEventArgs s)
 		{
 			// The guard tells a user's untick of this box apart from one caused by unticking a
@@ -211,7 +207,6 @@ namespace SmartLock
 			this.chkZ.IsChecked = new System.Nullable<bool>(false);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChkNum0_Checked(object o, RoutedEventArgs s)
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
@@ -304,7 +299,6 @@ namespace SmartLock
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChkNum0_Unchecked(object o, System.Windows.RoutedEventArgs s)
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
@@ -396,7 +390,6 @@ namespace SmartLock
 			this.chkSelect_All_Num.IsChecked = new System.Nullable<bool>(false);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChkSelect_All_Num_Checked(object o, System.Windows.RoutedEventArgs s)
 		{
 			this.chkNum0.IsChecked = new System.Nullable<bool>(true);
@@ -425,7 +418,6 @@ namespace SmartLock
 			Data.Curr_State._Is_Unselect_All_Num = true;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChkSelect_All_Num_Unchecked(object o, System.Windows.RoutedEventArgs s)
 		{
 			// The flag is read once, on entry. The first box unticked below clears it through

@@ -13,7 +13,6 @@ using System.Windows.Navigation;
 using NAudio;
 using NAudio.CoreAudioApi;
 using HtmlAgilityPack;
-using System.Runtime.CompilerServices;
 using SmartLock.Data;
 using SmartLock.Etc_1;
 using SmartLock.Etc_1.Duration_Time_Lock;
@@ -24,7 +23,6 @@ namespace SmartLock
     {
         #region Event Process
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btAtTimeLock_Cancel_Click(object o, RoutedEventArgs s)
         {
             // The password is asked for only when the user chose to require it at cancel. Without
@@ -59,7 +57,6 @@ namespace SmartLock
             btLock_No.RaiseEvent(new RoutedEventArgs(System.Windows.Controls.Primitives.ButtonBase.ClickEvent));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void timerAtTimeLock_CheckTime_Tick(object o, EventArgs s)
         {
             // The comparison uses local time, the same clock the target time is measured against.
@@ -91,13 +88,11 @@ namespace SmartLock
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Hyperlink_Method_RequestNavigate(object o, RequestNavigateEventArgs s)
         {
             Process.Start("http://vendor.example/software/smart-lock/");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btSmartKey_Add_Click(object o, RoutedEventArgs s)
         {
             if (cbSmartKey.SelectedItem == null)
@@ -149,7 +144,6 @@ namespace SmartLock
             SmartLock.Data.Curr_State._ToggleKey_List.Add((int)_Key_2);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btSmartKey_Remove_Click(object o, RoutedEventArgs s)
         {
             // Nothing to remove when the list is empty. An empty list also leaves SelectedIndex at
@@ -172,13 +166,11 @@ namespace SmartLock
             lbSmartToggleKey.Items.RemoveAt(_SelectedIndex);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Hyperlink_Method6_RequestNavigate(object o, RequestNavigateEventArgs s)
         {
             Process.Start("http://vendor.example/software/smart-lock/method/index6");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btDirectLock_Lock_Click(object o, RoutedEventArgs s)
         {
             // The state is set before Apply and Refresh because both of them read it.
@@ -188,7 +180,6 @@ namespace SmartLock
             Refresh_DirectLock_View();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btDirectLock_Lock_Cancel_Click(object o, RoutedEventArgs s)
         {
             SmartLock.Data.Curr_State._Direct_Lock_Unlock = Variables.DirectLockUnlock.None;
@@ -200,7 +191,6 @@ namespace SmartLock
             lbDirectLock_Work.Items.Clear();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btDirectLock_Unlock_Click(object o, RoutedEventArgs s)
         {
             SmartLock.Data.Curr_State._Direct_Lock_Unlock = Variables.DirectLockUnlock.Now_Unlock_Being;
@@ -209,7 +199,6 @@ namespace SmartLock
             Refresh_DirectLock_View();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btDirectLock_Unlock_Cancel_Click(object o, RoutedEventArgs s)
         {
             SmartLock.Data.Curr_State._Direct_Lock_Unlock = Variables.DirectLockUnlock.None;
@@ -219,25 +208,21 @@ namespace SmartLock
             lbDirectLock_Work.Items.Clear();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Hyperlink_Method7_RequestNavigate(object o, RequestNavigateEventArgs s)
         {
             Process.Start("http://vendor.example/software/smart-lock/method/index7");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Hyperlink_Method8_RequestNavigate(object o, RequestNavigateEventArgs s)
         {
             Process.Start("http://vendor.example/software/smart-lock/method/index8");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Hyperlink_Method9_RequestNavigate(object o, RequestNavigateEventArgs s)
         {
             Process.Start("http://vendor.example/software/smart-lock/method/index9");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btMinimize_Click(object o, RoutedEventArgs s)
         {
             this.WindowState = WindowState.Minimized;
@@ -248,7 +233,6 @@ namespace SmartLock
 
 		#region Basic
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
         private void Check_Duplicate_Process()
         {
             // The running instance counts itself, so a count above one means another copy with the
@@ -264,7 +248,6 @@ namespace SmartLock
 
 		#region Settings Key Mouse
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
         private void SetKeyboard_Disable_Or_Enable(int o, bool s)
         {
             CheckBox checkBox;
@@ -595,7 +578,6 @@ namespace SmartLock
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetMouse_Disable_Or_Enable(int o, bool s)
         {
             CheckBox checkBox;
@@ -628,7 +610,6 @@ namespace SmartLock
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SW_SpeakerMic(bool o)
         {
             try
@@ -659,7 +640,6 @@ namespace SmartLock
 
 		#region Settings Lock
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
         private void Init_ModifierKey()
         {
             for (int i = 0; i < Curr_State._ModifierKey_Name.Length; i++)
@@ -668,7 +648,6 @@ namespace SmartLock
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Init_NormalKey()
         {
             // Items are enum names as strings, and Enum.Parse turns them back into values later.
@@ -692,7 +671,6 @@ namespace SmartLock
             cbNormalKey.Items.Remove("NUMPAD5");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Refresh_CombinationKey_List()
         {
             // 리스트뷰 싹 지우기 => 사용자가 키를 추가하기 전까지 등록한 키들을 표시
@@ -708,7 +686,6 @@ namespace SmartLock
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool Is_CombinationKey_Exist(string o)
         {
             bool s = false;
@@ -732,7 +709,6 @@ namespace SmartLock
 
 		#region Settings Time
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
         private void Init_DurationTime()
         {
             // Hours range from 0 to 23 and minutes from 0 to 59. The items are ints, not strings.
@@ -751,7 +727,6 @@ namespace SmartLock
 
 		#region Datetime Countdown
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
         private void Show_Countdown(double o)
         {
             // 1초 = 1000ms
@@ -774,7 +749,6 @@ namespace SmartLock
 
 		#region Settings Smart Lock
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
         private void Init_SmartKey()
         {
             foreach (var _Key in System.Enum.GetValues(typeof(Variables.Virtual_Key)))
@@ -793,7 +767,6 @@ namespace SmartLock
             cbSmartKey.Items.Remove("NUMPAD5");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Init_ToggleKey()
         {
             foreach (var _Key in System.Enum.GetValues(typeof(Variables.Virtual_Key)))
@@ -812,7 +785,6 @@ namespace SmartLock
             cbToggleKey.Items.Remove("NUMPAD5");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Refresh_SmartToggleKey_List()
         {
             // 리스트뷰 싹 지우기 => 사용자가 키를 추가하기 전까지 등록한 키들을 표시
@@ -833,7 +805,6 @@ namespace SmartLock
 
 		#region System Lock
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
         private bool Is_Key_Unlocked(int o)
         {
             // A key counts as locked if it appears in any of the five disabled-key lists. The
@@ -877,7 +848,6 @@ namespace SmartLock
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool Is_SmartToggleKey_Registered(Variables.Virtual_Key o)
         {
             bool s = false;
@@ -901,7 +871,6 @@ namespace SmartLock
             return s;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private int Get_ToggleKey(int o)
         {
             int s = 0;
@@ -914,7 +883,6 @@ namespace SmartLock
             return s;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool Is_SmartKey_Pressed(int o)
         {
             int _Modifier_Index = 0;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using SmartLock.Data;
 
 namespace SmartLock.Data
@@ -36,7 +35,6 @@ namespace SmartLock.Data
         public static Variables.DirectLockUnlock _Direct_Lock_Unlock;
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static Curr_State()
         {
             _Disable_Modifier_List = new List<int>();

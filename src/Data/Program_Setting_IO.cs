@@ -1,14 +1,12 @@
 using System;
 using System.IO;
 using System.Windows;
-using System.Runtime.CompilerServices;
 
 
 namespace SmartLock.Data
 {
     public class Program_Setting_IO
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Process_FolderFile(MainWindow main_window)
         {
             // The order matters: pick the folder, create it, then build the file paths from it.
@@ -24,7 +22,6 @@ namespace SmartLock.Data
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Determine_EtcFolderFile_Path(MainWindow main_window)
         {
             Program_Settings.ProgramSettings_PathFilename      = Program_Settings.Basic_DataFolder_Path + "Program_Settings.ini";
@@ -35,7 +32,6 @@ namespace SmartLock.Data
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Create_OneFolder(string creating_folder_path)
         {
             //------------------------------
@@ -63,7 +59,6 @@ namespace SmartLock.Data
         /// Removes the probe folders from all four candidate locations. A failed delete is ignored,
         /// so a leftover folder is cleared on the next probe run.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Delete_WritbleTest_FolderFile()
         {
             string writtable_test_folder = "";
@@ -123,7 +118,6 @@ namespace SmartLock.Data
         /// Run before loading so a file from another version is removed and the loader falls back
         /// to the current values.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Check_Version_OfProgramSettingFile()
         {
             string program_setting_version = "";
@@ -159,7 +153,6 @@ namespace SmartLock.Data
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save_ProgramSettings_ToFile()
         {
             try
@@ -193,7 +186,6 @@ namespace SmartLock.Data
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Load_ProgramSettings_FromFile()
         {
             string reading_str = "";
@@ -240,7 +232,6 @@ namespace SmartLock.Data
 
 
         #region "__OptioMenu Control FILE CONTROL__"
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Check_Version_OfOptionMenuSettingFile()
         {
             string optionmenu_setting_version = "";
@@ -273,7 +264,6 @@ namespace SmartLock.Data
         
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save_OptionMenuSettings_ToFile(MainWindow main_window)
         {
             try
@@ -409,7 +399,6 @@ namespace SmartLock.Data
         
         
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Load_OptionMenuSettings_FromFile(MainWindow main_window)
         {
             int count_of_ListContents;
@@ -556,7 +545,6 @@ namespace SmartLock.Data
 
 
         #region "__Control_Key FILE CONTROL__"
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Check_Version_OfLockCombinationKeyFile()
         {
             string _lockcombinationkey_version = "";
@@ -592,7 +580,6 @@ namespace SmartLock.Data
 
         
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save_LockCombinationKey_ToFile()
         {
             try
@@ -629,7 +616,6 @@ namespace SmartLock.Data
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Load_LockCombinationKey_FromFile()
         {
             Curr_State._Disable_ModifierKey_List.Clear();
@@ -677,7 +663,6 @@ namespace SmartLock.Data
 
 
         #region "__SmartToggleKey FILE CONTROL__"
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Check_Version_OfSmartToggleKeyFile()
         {
             string _smarttogglekeysetting_version = "";
@@ -712,7 +697,6 @@ namespace SmartLock.Data
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save_SmartToggleKey_ToFile()
         {
             try
@@ -747,7 +731,6 @@ namespace SmartLock.Data
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Load_SmartToggleKey_FromFile()
         {
             Curr_State._SmartKey_List.Clear();
@@ -787,7 +770,6 @@ namespace SmartLock.Data
 
 
         #region "__UseTip_Sign.ini FILE CONTROL__"
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Is_Output_UseTip()
         {
             // Only the presence of the sign file matters: if it exists, the tip is not shown
@@ -801,7 +783,6 @@ namespace SmartLock.Data
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Create_SignFile()
         {
             try
@@ -823,7 +804,6 @@ namespace SmartLock.Data
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void Determine_DataFolder_Path()
         {
             // All four probes run before any choice is made, so every candidate location briefly
@@ -876,7 +856,6 @@ namespace SmartLock.Data
         /// Probes the Personal folder. Returns true only if the test folder can be recreated and a
         /// file written inside it; any exception counts as not writable.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         bool Test_OfLocalSpecialUserFolder()
         {
             string folder_path          = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\_WritbleTest_";
@@ -980,7 +959,6 @@ namespace SmartLock.Data
         /// Same probe as the others, against the fixed ProgramData path. This location is tried
         /// first by Determine_DataFolder_Path.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         bool Test_OfProgramDataFolder()
         {
             string folder_path          = "C:\\ProgramData\\_WritbleTest_";
@@ -1080,7 +1058,6 @@ namespace SmartLock.Data
         /// <summary>
         /// Same probe against LocalApplicationData.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         bool Test_OfLocalAppSpecialUserFolder()
         {
             string folder_path          = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\_WritbleTest_";
@@ -1179,7 +1156,6 @@ namespace SmartLock.Data
         /// <summary>
         /// Same probe against the fixed Public Documents path, despite the method name.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         bool Test_OfLocalAppUserFolder()
         {
             string folder_path          = "C:\\Users\\Public\\Documents\\_WritbleTest_";

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace SmartLock.Data
 {
     public static class Program_Settings
@@ -21,7 +19,6 @@ namespace SmartLock.Data
         public static string _Curr_SmartToggle_SettingFile_Version;
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static Program_Settings()
         {
             Basic_DataFolder_Path = "C:\\Users\\Public\\Programs\\MacroKeyLock_Program";

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Windows;
 using MahApps.Metro.Controls;
 using SmartLock.Data;
@@ -7,21 +6,18 @@ namespace SmartLock.Etc_1.Duration_Time_Lock
 {
     public partial class wndDurationTime_Password : MetroWindow
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public wndDurationTime_Password()
         {
             InitializeComponent();
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Window_Loaded(object o, RoutedEventArgs s)
         {
             pbPassword_1.Focus();
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnOK_Click(object o, RoutedEventArgs s)
         {
             if (pbPassword_1.Password == "")
@@ -53,7 +49,6 @@ namespace SmartLock.Etc_1.Duration_Time_Lock
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnCancel_Click(object o, RoutedEventArgs s)
         {
             DialogResult = false;

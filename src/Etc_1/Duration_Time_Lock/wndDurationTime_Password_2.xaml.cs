@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Windows;
 using MahApps.Metro.Controls;
 using SmartLock.Data;
@@ -7,21 +6,18 @@ namespace SmartLock.Etc_1.Duration_Time_Lock
 {
     public partial class wndDurationTime_Password_2 : MetroWindow
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public wndDurationTime_Password_2()
         {
             InitializeComponent();
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Window_Loaded(object o, RoutedEventArgs s)
         {
             pbPassword.Focus();
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnOK_Click(object o, RoutedEventArgs s)
         {
             if (pbPassword.Password == "")
@@ -47,7 +43,6 @@ namespace SmartLock.Etc_1.Duration_Time_Lock
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnCancel_Click(object o, RoutedEventArgs s)
         {
             DialogResult = false;

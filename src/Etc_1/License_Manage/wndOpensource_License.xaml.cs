@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Windows;
 using MahApps.Metro.Controls;
 
@@ -6,14 +5,12 @@ namespace SmartLock.Etc_1.License_Manage
 {
     public partial class wndOpensource_License : MetroWindow
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public wndOpensource_License()
         {
             InitializeComponent();
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnOK_Click(object o, RoutedEventArgs s)
         {
             DialogResult = true;
@@ -21,7 +18,6 @@ namespace SmartLock.Etc_1.License_Manage
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void rtbLicense_TextChanged(object o, System.Windows.Controls.TextChangedEventArgs s)
         {
         }
