@@ -126,39 +126,39 @@ namespace SmartLock
 			Data.Curr_State._Is_Unselect_All_AZ = false;
 			// If chkSelect_All_AZ is already false, WPF raises no Unchecked event here. The line
 			// only matters when the whole group was ticked.
-			this.chkSelect_All_AZ.IsChecked = new bool?(false);
+			this.chkSelect_All_AZ.IsChecked = false;
 		}
 
 		private void ChkSelect_All_AZ_Checked(object o, RoutedEventArgs s)
 		{
 			// WPF raises Checked only when the value changes. Letters that are already ticked
 			// raise no handler and are not added to the list a second time.
-			this.chkA.IsChecked = new bool?(true);
-			this.chkB.IsChecked = new bool?(true);
-			this.chkC.IsChecked = new bool?(true);
-			this.chkD.IsChecked = new bool?(true);
-			this.chkE.IsChecked = new bool?(true);
-			this.chkF.IsChecked = new bool?(true);
-			this.chkG.IsChecked = new bool?(true);
-			this.chkH.IsChecked = new bool?(true);
-			this.chkI.IsChecked = new bool?(true);
-			this.chkJ.IsChecked = new bool?(true);
-			this.chkK.IsChecked = new bool?(true);
-			this.chkL.IsChecked = new bool?(true);
-			this.chkM.IsChecked = new bool?(true);
-			this.chkN.IsChecked = new bool?(true);
-			this.chkO.IsChecked = new bool?(true);
-			this.chkP.IsChecked = new bool?(true);
-			this.chkQ.IsChecked = new bool?(true);
-			this.chkR.IsChecked = new bool?(true);
-			this.chkS.IsChecked = new bool?(true);
-			this.chkT.IsChecked = new bool?(true);
-			this.chkU.IsChecked = new bool?(true);
-			this.chkV.IsChecked = new bool?(true);
-			this.chkW.IsChecked = new bool?(true);
-			this.chkX.IsChecked = new bool?(true);
-			this.chkY.IsChecked = new bool?(true);
-			this.chkZ.IsChecked = new bool?(true);
+			this.chkA.IsChecked = true;
+			this.chkB.IsChecked = true;
+			this.chkC.IsChecked = true;
+			this.chkD.IsChecked = true;
+			this.chkE.IsChecked = true;
+			this.chkF.IsChecked = true;
+			this.chkG.IsChecked = true;
+			this.chkH.IsChecked = true;
+			this.chkI.IsChecked = true;
+			this.chkJ.IsChecked = true;
+			this.chkK.IsChecked = true;
+			this.chkL.IsChecked = true;
+			this.chkM.IsChecked = true;
+			this.chkN.IsChecked = true;
+			this.chkO.IsChecked = true;
+			this.chkP.IsChecked = true;
+			this.chkQ.IsChecked = true;
+			this.chkR.IsChecked = true;
+			this.chkS.IsChecked = true;
+			this.chkT.IsChecked = true;
+			this.chkU.IsChecked = true;
+			this.chkV.IsChecked = true;
+			this.chkW.IsChecked = true;
+			this.chkX.IsChecked = true;
+			this.chkY.IsChecked = true;
+			this.chkZ.IsChecked = true;
 			// The flag is set only after all 26 letters are ticked. A later untick of
 			// chkSelect_All_AZ then clears the whole group, as long as no single letter has been
 			// unticked in between.
@@ -179,32 +179,32 @@ namespace SmartLock
 			// Each assignment that changes a value runs ChkA_Unchecked for that letter, and that
 			// handler removes the key from _Disable_AZ_List. The list stays in step with the boxes
 			// without being cleared here directly.
-			this.chkA.IsChecked = new System.Nullable<bool>(false);
-			this.chkB.IsChecked = new System.Nullable<bool>(false);
-			this.chkC.IsChecked = new System.Nullable<bool>(false);
-			this.chkD.IsChecked = new System.Nullable<bool>(false);
-			this.chkE.IsChecked = new System.Nullable<bool>(false);
-			this.chkF.IsChecked = new System.Nullable<bool>(false);
-			this.chkG.IsChecked = new System.Nullable<bool>(false);
-			this.chkH.IsChecked = new System.Nullable<bool>(false);
-			this.chkI.IsChecked = new System.Nullable<bool>(false);
-			this.chkJ.IsChecked = new System.Nullable<bool>(false);
-			this.chkK.IsChecked = new System.Nullable<bool>(false);
-			this.chkL.IsChecked = new System.Nullable<bool>(false);
-			this.chkM.IsChecked = new System.Nullable<bool>(false);
-			this.chkN.IsChecked = new System.Nullable<bool>(false);
-			this.chkO.IsChecked = new System.Nullable<bool>(false);
-			this.chkP.IsChecked = new System.Nullable<bool>(false);
-			this.chkQ.IsChecked = new System.Nullable<bool>(false);
-			this.chkR.IsChecked = new System.Nullable<bool>(false);
-			this.chkS.IsChecked = new System.Nullable<bool>(false);
-			this.chkT.IsChecked = new System.Nullable<bool>(false);
-			this.chkU.IsChecked = new System.Nullable<bool>(false);
-			this.chkV.IsChecked = new System.Nullable<bool>(false);
-			this.chkW.IsChecked = new System.Nullable<bool>(false);
-			this.chkX.IsChecked = new System.Nullable<bool>(false);
-			this.chkY.IsChecked = new System.Nullable<bool>(false);
-			this.chkZ.IsChecked = new System.Nullable<bool>(false);
+			this.chkA.IsChecked = false;
+			this.chkB.IsChecked = false;
+			this.chkC.IsChecked = false;
+			this.chkD.IsChecked = false;
+			this.chkE.IsChecked = false;
+			this.chkF.IsChecked = false;
+			this.chkG.IsChecked = false;
+			this.chkH.IsChecked = false;
+			this.chkI.IsChecked = false;
+			this.chkJ.IsChecked = false;
+			this.chkK.IsChecked = false;
+			this.chkL.IsChecked = false;
+			this.chkM.IsChecked = false;
+			this.chkN.IsChecked = false;
+			this.chkO.IsChecked = false;
+			this.chkP.IsChecked = false;
+			this.chkQ.IsChecked = false;
+			this.chkR.IsChecked = false;
+			this.chkS.IsChecked = false;
+			this.chkT.IsChecked = false;
+			this.chkU.IsChecked = false;
+			this.chkV.IsChecked = false;
+			this.chkW.IsChecked = false;
+			this.chkX.IsChecked = false;
+			this.chkY.IsChecked = false;
+			this.chkZ.IsChecked = false;
 		}
 
 		private void ChkNum0_Checked(object o, RoutedEventArgs s)
@@ -387,31 +387,31 @@ namespace SmartLock
 			// As with the letters, the flag is cleared before chkSelect_All_Num is unticked. Its
 			// Unchecked handler then returns early and leaves the other 19 number boxes ticked.
 			Data.Curr_State._Is_Unselect_All_Num = false;
-			this.chkSelect_All_Num.IsChecked = new System.Nullable<bool>(false);
+			this.chkSelect_All_Num.IsChecked = false;
 		}
 
 		private void ChkSelect_All_Num_Checked(object o, System.Windows.RoutedEventArgs s)
 		{
-			this.chkNum0.IsChecked = new System.Nullable<bool>(true);
-			this.chkNum1.IsChecked = new System.Nullable<bool>(true);
-			this.chkNum2.IsChecked = new System.Nullable<bool>(true);
-			this.chkNum3.IsChecked = new System.Nullable<bool>(true);
-			this.chkNum4.IsChecked = new System.Nullable<bool>(true);
-			this.chkNum5.IsChecked = new System.Nullable<bool>(true);
-			this.chkNum6.IsChecked = new System.Nullable<bool>(true);
-			this.chkNum7.IsChecked = new System.Nullable<bool>(true);
-			this.chkNum8.IsChecked = new System.Nullable<bool>(true);
-			this.chkNum9.IsChecked = new System.Nullable<bool>(true);
-			this.chkKeyPad0.IsChecked = new System.Nullable<bool>(true);
-			this.chkKeyPad1.IsChecked = new System.Nullable<bool>(true);
-			this.chkKeyPad2.IsChecked = new System.Nullable<bool>(true);
-			this.chkKeyPad3.IsChecked = new System.Nullable<bool>(true);
-			this.chkKeyPad4.IsChecked = new System.Nullable<bool>(true);
-			this.chkKeyPad5.IsChecked = new System.Nullable<bool>(true);
-			this.chkKeyPad6.IsChecked = new System.Nullable<bool>(true);
-			this.chkKeyPad7.IsChecked = new System.Nullable<bool>(true);
-			this.chkKeyPad8.IsChecked = new System.Nullable<bool>(true);
-			this.chkKeyPad9.IsChecked = new System.Nullable<bool>(true);
+			this.chkNum0.IsChecked = true;
+			this.chkNum1.IsChecked = true;
+			this.chkNum2.IsChecked = true;
+			this.chkNum3.IsChecked = true;
+			this.chkNum4.IsChecked = true;
+			this.chkNum5.IsChecked = true;
+			this.chkNum6.IsChecked = true;
+			this.chkNum7.IsChecked = true;
+			this.chkNum8.IsChecked = true;
+			this.chkNum9.IsChecked = true;
+			this.chkKeyPad0.IsChecked = true;
+			this.chkKeyPad1.IsChecked = true;
+			this.chkKeyPad2.IsChecked = true;
+			this.chkKeyPad3.IsChecked = true;
+			this.chkKeyPad4.IsChecked = true;
+			this.chkKeyPad5.IsChecked = true;
+			this.chkKeyPad6.IsChecked = true;
+			this.chkKeyPad7.IsChecked = true;
+			this.chkKeyPad8.IsChecked = true;
+			this.chkKeyPad9.IsChecked = true;
 			// The flag is set after all 20 boxes are ticked, and each box's Checked handler has
 			// already added its key by then. Unticking chkSelect_All_Num now clears the whole
 			// number group.
@@ -428,26 +428,26 @@ namespace SmartLock
 			}
 			// Each assignment that changes a value runs ChkNum0_Unchecked, and that handler removes
 			// the key from _Disable_Num_List. Boxes that are already unticked raise no event.
-			this.chkNum0.IsChecked = new System.Nullable<bool>(false);
-			this.chkNum1.IsChecked = new System.Nullable<bool>(false);
-			this.chkNum2.IsChecked = new System.Nullable<bool>(false);
-			this.chkNum3.IsChecked = new System.Nullable<bool>(false);
-			this.chkNum4.IsChecked = new System.Nullable<bool>(false);
-			this.chkNum5.IsChecked = new System.Nullable<bool>(false);
-			this.chkNum6.IsChecked = new System.Nullable<bool>(false);
-			this.chkNum7.IsChecked = new System.Nullable<bool>(false);
-			this.chkNum8.IsChecked = new System.Nullable<bool>(false);
-			this.chkNum9.IsChecked = new System.Nullable<bool>(false);
-			this.chkKeyPad0.IsChecked = new System.Nullable<bool>(false);
-			this.chkKeyPad1.IsChecked = new System.Nullable<bool>(false);
-			this.chkKeyPad2.IsChecked = new System.Nullable<bool>(false);
-			this.chkKeyPad3.IsChecked = new System.Nullable<bool>(false);
-			this.chkKeyPad4.IsChecked = new System.Nullable<bool>(false);
-			this.chkKeyPad5.IsChecked = new System.Nullable<bool>(false);
-			this.chkKeyPad6.IsChecked = new System.Nullable<bool>(false);
-			this.chkKeyPad7.IsChecked = new System.Nullable<bool>(false);
-			this.chkKeyPad8.IsChecked = new System.Nullable<bool>(false);
-			this.chkKeyPad9.IsChecked = new System.Nullable<bool>(false);
+			this.chkNum0.IsChecked = false;
+			this.chkNum1.IsChecked = false;
+			this.chkNum2.IsChecked = false;
+			this.chkNum3.IsChecked = false;
+			this.chkNum4.IsChecked = false;
+			this.chkNum5.IsChecked = false;
+			this.chkNum6.IsChecked = false;
+			this.chkNum7.IsChecked = false;
+			this.chkNum8.IsChecked = false;
+			this.chkNum9.IsChecked = false;
+			this.chkKeyPad0.IsChecked = false;
+			this.chkKeyPad1.IsChecked = false;
+			this.chkKeyPad2.IsChecked = false;
+			this.chkKeyPad3.IsChecked = false;
+			this.chkKeyPad4.IsChecked = false;
+			this.chkKeyPad5.IsChecked = false;
+			this.chkKeyPad6.IsChecked = false;
+			this.chkKeyPad7.IsChecked = false;
+			this.chkKeyPad8.IsChecked = false;
+			this.chkKeyPad9.IsChecked = false;
 		}
 	}
 }

@@ -888,18 +888,18 @@ namespace SmartLock
             int _Modifier_Index = 0;
             // KeyStates.Down is bit 1, so masking with 1 tests whether the key is physically held
             // down. The left and right variants of each modifier count as one.
-            if (((byte)Keyboard.GetKeyStates(Key.LeftCtrl) & (byte)1) > 0
-                || ((byte)Keyboard.GetKeyStates(Key.RightCtrl) & (byte)1) > 0)
+            if (((byte)Keyboard.GetKeyStates(Key.LeftCtrl) & 1) > 0
+                || ((byte)Keyboard.GetKeyStates(Key.RightCtrl) & 1) > 0)
             {
                 _Modifier_Index++;
             }
-            if (((byte)Keyboard.GetKeyStates(Key.LeftAlt) & (byte)1) > 0
-                || ((byte)Keyboard.GetKeyStates(Key.RightAlt) & (byte)1) > 0)
+            if (((byte)Keyboard.GetKeyStates(Key.LeftAlt) & 1) > 0
+                || ((byte)Keyboard.GetKeyStates(Key.RightAlt) & 1) > 0)
             {
                 _Modifier_Index++;
             }
-            if (((byte)Keyboard.GetKeyStates(Key.LeftShift) & (byte)1) > 0
-                || ((byte)Keyboard.GetKeyStates(Key.RightShift) & (byte)1) > 0)
+            if (((byte)Keyboard.GetKeyStates(Key.LeftShift) & 1) > 0
+                || ((byte)Keyboard.GetKeyStates(Key.RightShift) & 1) > 0)
             {
                 _Modifier_Index++;
             }
