@@ -25,13 +25,13 @@ namespace SmartLock
         /// Ticking a function-key box adds its key code to the function blocked list. Each box is
         /// identified by its XAML name, so renaming a box in XAML breaks the match for that key.
         /// </summary>
-        private void ChkF1_Checked(object o, RoutedEventArgs s)
+        private void ChkF1_Checked(object sender, RoutedEventArgs e)
         {
             // The default is A, which is not a function key. A box whose name matches no case
             // would add A's code to the function list.
             Variables.Virtual_Key _Curr_Virtual_Key = Variables.Virtual_Key.A;
 
-            switch(((System.Windows.Controls.CheckBox)o).Name)
+            switch(((System.Windows.Controls.CheckBox)sender).Name)
             {
                 case nameof(chkF1):
                     _Curr_Virtual_Key = Variables.Virtual_Key.F1;
@@ -96,11 +96,11 @@ namespace SmartLock
         /// Unticking a function-key box unblocks its key again. It mirrors the Checked mapping, so
         /// both switches must be changed together.
         /// </summary>
-        private void ChkF1_Unchecked(object o, RoutedEventArgs s)
+        private void ChkF1_Unchecked(object sender, RoutedEventArgs e)
         {
             Variables.Virtual_Key _Curr_Virtual_Key = Variables.Virtual_Key.A;
 
-            switch(((System.Windows.Controls.CheckBox)o).Name)
+            switch(((System.Windows.Controls.CheckBox)sender).Name)
             {
                 case nameof(chkF1):
                     _Curr_Virtual_Key = Variables.Virtual_Key.F1;
@@ -167,7 +167,7 @@ namespace SmartLock
         /// Unticking select-all clears all twelve function keys, and each one then runs
         /// ChkF1_Unchecked and is removed from the blocked list.
         /// </summary>
-        private void ChkSelect_All_Function_Unchecked(object o, RoutedEventArgs s)
+        private void ChkSelect_All_Function_Unchecked(object sender, RoutedEventArgs e)
         {
             // Clearing all twelve happens only after the select-all box itself ticked them, which
             // sets the flag. A single key being unticked leaves the flag false, so the box clears
@@ -193,7 +193,7 @@ namespace SmartLock
         /// Ticking select-all ticks all twelve keys, and each one runs ChkF1_Checked and is
         /// added to the blocked list.
         /// </summary>
-        private void ChkSelect_All_Function_Checked(object o, RoutedEventArgs s)
+        private void ChkSelect_All_Function_Checked(object sender, RoutedEventArgs e)
         {
             chkF1.IsChecked = true;
             chkF2.IsChecked = true;
@@ -216,12 +216,12 @@ namespace SmartLock
         /// Ticking a letter box adds its key code to the letter blocked list, with the same
         /// name-based mapping as the function keys.
         /// </summary>
-        private void ChkA_Checked(object o, RoutedEventArgs s)
+        private void ChkA_Checked(object sender, RoutedEventArgs e)
         {
             // With A as the default, a box whose name matches no case blocks A.
             Variables.Virtual_Key _Curr_Virtual_Key = Variables.Virtual_Key.A;
 
-            switch(((System.Windows.Controls.CheckBox)o).Name)
+            switch(((System.Windows.Controls.CheckBox)sender).Name)
             {
                 case "chkA":
                     _Curr_Virtual_Key = Variables.Virtual_Key.A;

@@ -8,10 +8,10 @@ namespace SmartLock
 {
 	public partial class MainWindow : MetroWindow
 	{
-		private void ChkA_Unchecked(object o, RoutedEventArgs s)
+		private void ChkA_Unchecked(object sender, RoutedEventArgs e)
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
-			string name = ((CheckBox)o).Name;
+			string name = ((CheckBox)sender).Name;
 			if (name == Hidden_Strings.Get(684))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.A;
@@ -129,7 +129,7 @@ namespace SmartLock
 			this.chkSelect_All_AZ.IsChecked = false;
 		}
 
-		private void ChkSelect_All_AZ_Checked(object o, RoutedEventArgs s)
+		private void ChkSelect_All_AZ_Checked(object sender, RoutedEventArgs e)
 		{
 			// WPF raises Checked only when the value changes. Letters that are already ticked
 			// raise no handler and are not added to the list a second time.
@@ -165,7 +165,7 @@ namespace SmartLock
 			Data.Curr_State._Is_Unselect_All_AZ = true;
 		}
 
-		private void ChkSelect_All_AZ_Unchecked(object o, System.Windows.RoutedEventArgs s)
+		private void ChkSelect_All_AZ_Unchecked(object sender, RoutedEventArgs e)
 		{
 			// The guard tells a user's untick of this box apart from one caused by unticking a
 			// single letter. ChkA_Unchecked clears the flag before it unticks this box, so that
@@ -207,10 +207,10 @@ namespace SmartLock
 			this.chkZ.IsChecked = false;
 		}
 
-		private void ChkNum0_Checked(object o, RoutedEventArgs s)
+		private void ChkNum0_Checked(object sender, RoutedEventArgs e)
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
-			string name = ((CheckBox)o).Name;
+			string name = ((CheckBox)sender).Name;
 			if (name == Hidden_Strings.Get(996))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num0;
@@ -299,10 +299,10 @@ namespace SmartLock
 			}
 		}
 
-		private void ChkNum0_Unchecked(object o, System.Windows.RoutedEventArgs s)
+		private void ChkNum0_Unchecked(object sender, RoutedEventArgs e)
 		{
 			Data.Variables.Virtual_Key virtual_Key = Data.Variables.Virtual_Key.A;
-			string name = ((CheckBox)o).Name;
+			string name = ((CheckBox)sender).Name;
 			if (name == Hidden_Strings.Get(996))
 			{
 				virtual_Key = Data.Variables.Virtual_Key.Num0;
@@ -390,7 +390,7 @@ namespace SmartLock
 			this.chkSelect_All_Num.IsChecked = false;
 		}
 
-		private void ChkSelect_All_Num_Checked(object o, System.Windows.RoutedEventArgs s)
+		private void ChkSelect_All_Num_Checked(object sender, RoutedEventArgs e)
 		{
 			this.chkNum0.IsChecked = true;
 			this.chkNum1.IsChecked = true;
@@ -418,7 +418,7 @@ namespace SmartLock
 			Data.Curr_State._Is_Unselect_All_Num = true;
 		}
 
-		private void ChkSelect_All_Num_Unchecked(object o, System.Windows.RoutedEventArgs s)
+		private void ChkSelect_All_Num_Unchecked(object sender, RoutedEventArgs e)
 		{
 			// The flag is read once, on entry. The first box unticked below clears it through
 			// ChkNum0_Unchecked, but the remaining 19 assignments still run.

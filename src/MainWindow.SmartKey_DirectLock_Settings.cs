@@ -23,7 +23,7 @@ namespace SmartLock
     {
         #region Event Process
 
-        private void btAtTimeLock_Cancel_Click(object o, RoutedEventArgs s)
+        private void btAtTimeLock_Cancel_Click(object sender, RoutedEventArgs e)
         {
             // The password is asked for only when the user chose to require it at cancel. Without
             // that choice, cancelling goes straight through.
@@ -57,7 +57,7 @@ namespace SmartLock
             btLock_No.RaiseEvent(new RoutedEventArgs(System.Windows.Controls.Primitives.ButtonBase.ClickEvent));
         }
 
-        private void timerAtTimeLock_CheckTime_Tick(object o, EventArgs s)
+        private void timerAtTimeLock_CheckTime_Tick(object sender, EventArgs e)
         {
             // The comparison uses local time, the same clock the target time is measured against.
             _AtTimeLock_Now = DateTime.Now;
@@ -88,12 +88,12 @@ namespace SmartLock
             }
         }
 
-        private void Hyperlink_Method_RequestNavigate(object o, RequestNavigateEventArgs s)
+        private void Hyperlink_Method_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             Process.Start("http://vendor.example/software/smart-lock/");
         }
 
-        private void btSmartKey_Add_Click(object o, RoutedEventArgs s)
+        private void btSmartKey_Add_Click(object sender, RoutedEventArgs e)
         {
             if (cbSmartKey.SelectedItem == null)
             {
@@ -144,7 +144,7 @@ namespace SmartLock
             SmartLock.Data.Curr_State._ToggleKey_List.Add((int)_Key_2);
         }
 
-        private void btSmartKey_Remove_Click(object o, RoutedEventArgs s)
+        private void btSmartKey_Remove_Click(object sender, RoutedEventArgs e)
         {
             // Nothing to remove when the list is empty. An empty list also leaves SelectedIndex at
             // -1, which would fail in RemoveAt.
@@ -166,12 +166,12 @@ namespace SmartLock
             lbSmartToggleKey.Items.RemoveAt(_SelectedIndex);
         }
 
-        private void Hyperlink_Method6_RequestNavigate(object o, RequestNavigateEventArgs s)
+        private void Hyperlink_Method6_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             Process.Start("http://vendor.example/software/smart-lock/method/index6");
         }
 
-        private void btDirectLock_Lock_Click(object o, RoutedEventArgs s)
+        private void btDirectLock_Lock_Click(object sender, RoutedEventArgs e)
         {
             // The state is set before Apply and Refresh because both of them read it.
             SmartLock.Data.Curr_State._Direct_Lock_Unlock = Variables.DirectLockUnlock.Now_Lock_Being;
@@ -180,7 +180,7 @@ namespace SmartLock
             Refresh_DirectLock_View();
         }
 
-        private void btDirectLock_Lock_Cancel_Click(object o, RoutedEventArgs s)
+        private void btDirectLock_Lock_Cancel_Click(object sender, RoutedEventArgs e)
         {
             SmartLock.Data.Curr_State._Direct_Lock_Unlock = Variables.DirectLockUnlock.None;
 
@@ -191,7 +191,7 @@ namespace SmartLock
             lbDirectLock_Work.Items.Clear();
         }
 
-        private void btDirectLock_Unlock_Click(object o, RoutedEventArgs s)
+        private void btDirectLock_Unlock_Click(object sender, RoutedEventArgs e)
         {
             SmartLock.Data.Curr_State._Direct_Lock_Unlock = Variables.DirectLockUnlock.Now_Unlock_Being;
 
@@ -199,7 +199,7 @@ namespace SmartLock
             Refresh_DirectLock_View();
         }
 
-        private void btDirectLock_Unlock_Cancel_Click(object o, RoutedEventArgs s)
+        private void btDirectLock_Unlock_Cancel_Click(object sender, RoutedEventArgs e)
         {
             SmartLock.Data.Curr_State._Direct_Lock_Unlock = Variables.DirectLockUnlock.None;
 
@@ -208,22 +208,22 @@ namespace SmartLock
             lbDirectLock_Work.Items.Clear();
         }
 
-        private void Hyperlink_Method7_RequestNavigate(object o, RequestNavigateEventArgs s)
+        private void Hyperlink_Method7_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             Process.Start("http://vendor.example/software/smart-lock/method/index7");
         }
 
-        private void Hyperlink_Method8_RequestNavigate(object o, RequestNavigateEventArgs s)
+        private void Hyperlink_Method8_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             Process.Start("http://vendor.example/software/smart-lock/method/index8");
         }
 
-        private void Hyperlink_Method9_RequestNavigate(object o, RequestNavigateEventArgs s)
+        private void Hyperlink_Method9_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             Process.Start("http://vendor.example/software/smart-lock/method/index9");
         }
 
-        private void btMinimize_Click(object o, RoutedEventArgs s)
+        private void btMinimize_Click(object sender, RoutedEventArgs e)
         {
             this.WindowState = WindowState.Minimized;
         }

@@ -12,13 +12,13 @@ namespace SmartLock.Etc_1.Duration_Time_Lock
         }
 
 
-        private void Window_Loaded(object o, RoutedEventArgs s)
+        private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             pbPassword_1.Focus();
         }
 
 
-        private void btnOK_Click(object o, RoutedEventArgs s)
+        private void btnOK_Click(object sender, RoutedEventArgs e)
         {
             if (pbPassword_1.Password == "")
             {
@@ -49,7 +49,7 @@ namespace SmartLock.Etc_1.Duration_Time_Lock
         }
 
 
-        private void btnCancel_Click(object o, RoutedEventArgs s)
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             DialogResult = false;
             Close();

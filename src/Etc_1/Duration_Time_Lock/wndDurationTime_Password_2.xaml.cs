@@ -12,13 +12,13 @@ namespace SmartLock.Etc_1.Duration_Time_Lock
         }
 
 
-        private void Window_Loaded(object o, RoutedEventArgs s)
+        private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             pbPassword.Focus();
         }
 
 
-        private void btnOK_Click(object o, RoutedEventArgs s)
+        private void btnOK_Click(object sender, RoutedEventArgs e)
         {
             if (pbPassword.Password == "")
             {
@@ -43,7 +43,7 @@ namespace SmartLock.Etc_1.Duration_Time_Lock
         }
 
 
-        private void btnCancel_Click(object o, RoutedEventArgs s)
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             DialogResult = false;
             Close();

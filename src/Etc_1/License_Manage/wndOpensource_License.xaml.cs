@@ -11,14 +11,14 @@ namespace SmartLock.Etc_1.License_Manage
         }
 
 
-        private void btnOK_Click(object o, RoutedEventArgs s)
+        private void btnOK_Click(object sender, RoutedEventArgs e)
         {
             DialogResult = true;
             Close();
         }
 
 
-        private void rtbLicense_TextChanged(object o, System.Windows.Controls.TextChangedEventArgs s)
+        private void rtbLicense_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
         {
         }
     }
