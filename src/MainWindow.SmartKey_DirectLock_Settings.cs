@@ -248,10 +248,10 @@ namespace SmartLock
 
 		#region Settings Key Mouse
 
-        private void SetKeyboard_Disable_Or_Enable(int o, bool s)
+        private void SetKeyboard_Disable_Or_Enable(int vkCode, bool disable)
         {
             CheckBox checkBox;
-            switch (o)
+            switch (vkCode)
             {
                 case 8:
                     checkBox = chkBackSpace;
@@ -574,14 +574,14 @@ namespace SmartLock
             };
             if (checkBox != null)
             {
-                checkBox.IsChecked = s;
+                checkBox.IsChecked = disable;
             }
         }
 
-        private void SetMouse_Disable_Or_Enable(int o, bool s)
+        private void SetMouse_Disable_Or_Enable(int mouse_message, bool disable)
         {
             CheckBox checkBox;
-            switch (o)
+            switch (mouse_message)
             {
                 // Two codes map to the right-button box and two to the middle-button box, so
                 // either code of a pair updates the same box.
@@ -606,11 +606,11 @@ namespace SmartLock
             };
             if (checkBox != null)
             {
-                checkBox.IsChecked = s;
+                checkBox.IsChecked = disable;
             }
         }
 
-        private void SW_SpeakerMic(bool o)
+        private void SW_SpeakerMic(bool mute)
         {
             try
             {
@@ -625,7 +625,7 @@ namespace SmartLock
                     // cases the failure is silent.
                     try
                     {
-                        mMDevice.AudioEndpointVolume.Mute = o;
+                        mMDevice.AudioEndpointVolume.Mute = mute;
                     }
                     catch
                     {
@@ -686,22 +686,22 @@ namespace SmartLock
             }
         }
 
-        private bool Is_CombinationKey_Exist(string o)
+        private bool Is_CombinationKey_Exist(string combination_name)
         {
-            bool s = false;
+            bool is_exist = false;
 
             // 선택한 키조합이 리스트뷰에 존재하는지 판별
             for (int i = 0; i < lbCombinationKey.Items.Count; i++)
             {
                 // The comparison is made on the display text "modifier+key", so it must match the
                 // format that Refresh_CombinationKey_List builds.
-                if (o == lbCombinationKey.Items[i].ToString())
+                if (combination_name == lbCombinationKey.Items[i].ToString())
                 {
-                    s = true;
+                    is_exist = true;
                 }
             }
 
-            return s;
+            return is_exist;
         }
 
 		#endregion
@@ -727,10 +727,10 @@ namespace SmartLock
 
 		#region Datetime Countdown
 
-        private void Show_Countdown(double o)
+        private void Show_Countdown(double milliseconds)
         {
             // 1초 = 1000ms
-            _Countdown_TotalSeconds = Math.Truncate(o / 1000);
+            _Countdown_TotalSeconds = Math.Truncate(milliseconds / 1000);
             // 1시간 = 3600s
             _Countdown_Hour = Math.Truncate(_Countdown_TotalSeconds / 3600);
             // 1분 = 60s
@@ -805,41 +805,41 @@ namespace SmartLock
 
 		#region System Lock
 
-        private bool Is_Key_Unlocked(int o)
+        private bool Is_Key_Unlocked(int vkCode)
         {
             // A key counts as locked if it appears in any of the five disabled-key lists. The
             // first match returns false at once.
             for (int i = 0; i < Curr_State._Disable_Modifier_List.Count; i++)
             {
-                if (o == SmartLock.Data.Curr_State._Disable_Modifier_List[i])
+                if (vkCode == SmartLock.Data.Curr_State._Disable_Modifier_List[i])
                 {
                     return false;
                 }
             }
             for (int i = 0; i < Curr_State._Disable_Function_List.Count; i++)
             {
-                if (o == SmartLock.Data.Curr_State._Disable_Function_List[i])
+                if (vkCode == SmartLock.Data.Curr_State._Disable_Function_List[i])
                 {
                     return false;
                 }
             }
             for (int i = 0; i < Curr_State._Disable_AZ_List.Count; i++)
             {
-                if (o == SmartLock.Data.Curr_State._Disable_AZ_List[i])
+                if (vkCode == SmartLock.Data.Curr_State._Disable_AZ_List[i])
                 {
                     return false;
                 }
             }
             for (int i = 0; i < Curr_State._Disable_Num_List.Count; i++)
             {
-                if (o == SmartLock.Data.Curr_State._Disable_Num_List[i])
+                if (vkCode == SmartLock.Data.Curr_State._Disable_Num_List[i])
                 {
                     return false;
                 }
             }
             for (int i = 0; i < Curr_State._Disable_Etc_List.Count; i++)
             {
-                if (o == SmartLock.Data.Curr_State._Disable_Etc_List[i])
+                if (vkCode == SmartLock.Data.Curr_State._Disable_Etc_List[i])
                 {
                     return false;
                 }
@@ -848,42 +848,40 @@ namespace SmartLock
             return true;
         }
 
-        private bool Is_SmartToggleKey_Registered(Variables.Virtual_Key o)
+        private bool Is_SmartToggleKey_Registered(Variables.Virtual_Key key)
         {
-            bool s = false;
+            bool is_registered = false;
 
             // The loops do not stop early. The result is true if the key is in either list.
             for (int i = 0; i < Curr_State._SmartKey_List.Count; i++)
             {
-                if ((int)o == Curr_State._SmartKey_List[i])
+                if ((int)key == Curr_State._SmartKey_List[i])
                 {
-                    s = true;
+                    is_registered = true;
                 }
             }
             for (int i = 0; i < Curr_State._ToggleKey_List.Count; i++)
             {
-                if ((int)o == Curr_State._ToggleKey_List[i])
+                if ((int)key == Curr_State._ToggleKey_List[i])
                 {
-                    s = true;
+                    is_registered = true;
                 }
             }
 
-            return s;
+            return is_registered;
         }
 
-        private int Get_ToggleKey(int o)
+        private int Get_ToggleKey(int smart_key)
         {
-            int s = 0;
-            // Precondition: o must be a registered smart key. IndexOf returns -1 otherwise, and
-            // the list indexer then throws ArgumentOutOfRangeException. The toggle key is read at
-            // the same index because the lists are parallel.
-            int _Index = Curr_State._SmartKey_List.IndexOf(o);
-            s = Curr_State._ToggleKey_List[_Index];
+            // Precondition: smart_key must be a registered smart key. IndexOf returns -1 otherwise,
+            // and the list indexer then throws ArgumentOutOfRangeException. The toggle key is read
+            // at the same index because the lists are parallel.
+            int _Index = Curr_State._SmartKey_List.IndexOf(smart_key);
 
-            return s;
+            return Curr_State._ToggleKey_List[_Index];
         }
 
-        private bool Is_SmartKey_Pressed(int o)
+        private bool Is_SmartKey_Pressed(int vkCode)
         {
             int _Modifier_Index = 0;
             // KeyStates.Down is bit 1, so masking with 1 tests whether the key is physically held
@@ -913,7 +911,7 @@ namespace SmartLock
 
             for (int i = 0; i < Curr_State._SmartKey_List.Count; i++)
             {
-                if (o == Curr_State._SmartKey_List[i])
+                if (vkCode == Curr_State._SmartKey_List[i])
                 {
                     return true;
                 }
