@@ -13,9 +13,9 @@ namespace SmartLock
         #region Lock & UnLock Common & DirectLockUnLock
 
         /// <summary>
-        /// [!] Checking if Key is Modifier-Key.
+        /// Checking if Key is Modifier-Key.
         /// </summary>
-        /// <param name="_VKey"> _VKey [!] </param>
+        /// <param name="_VKey"> _VKey </param>
         /// <returns> Bool </returns>
         private bool Is_Modifier_Key(int _VKey)
         {
@@ -28,9 +28,9 @@ namespace SmartLock
         }
 
         /// <summary>
-        /// [!] Checking if Key is Function-Key (F1 ~ F12).
+        /// Checking if Key is Function-Key (F1 ~ F12).
         /// </summary>
-        /// <param name="_VKey"> _VKey [!] </param>
+        /// <param name="_VKey"> _VKey </param>
         /// <returns> Bool </returns>
         private bool Is_Function_Key(int _VKey)
         {
@@ -38,19 +38,17 @@ namespace SmartLock
         }
 
         /// <summary>
-        /// [!] Sorting Key into its Disable-List.
+        /// Sorting Key into its Disable-List.
         /// </summary>
-        /// <param name="_VKey"> _VKey [!] </param>
+        /// <param name="_VKey"> _VKey </param>
         /// <returns> Void </returns>
         private void Is_Key(int _VKey)
         {
-            // 1) Flag
             bool flag = false;
 
-            // 2) Virtual-Key.
             Variables.Virtual_Key _virtualKey = (Variables.Virtual_Key)_VKey;
 
-            // 3) Modifier-Key 판별.
+            // Modifier-Key 판별.
             switch (_virtualKey)
             {
                 // Each group below is tried in turn, and the flag stops at the first match, so a
@@ -92,11 +90,11 @@ namespace SmartLock
                     break;
             }
 
-            // 4) Return Modifier-Key.
+            // Return Modifier-Key.
             if (flag)
                 return;
 
-            // 3) Function-Key 판별.
+            // Function-Key 판별.
             switch (_virtualKey)
             {
                 // F1 to F12 only; other function codes fall through to the later switches and, if
@@ -151,11 +149,11 @@ namespace SmartLock
                     break;
             }
 
-            // 4) Return Function-Key.
+            // Return Function-Key.
             if (flag)
                 return;
 
-            // 3) A-Z Key 판별.
+            // A-Z Key 판별.
             switch (_virtualKey)
             {
                 // Letters go to one shared list regardless of case, since the virtual code carries
@@ -266,11 +264,11 @@ namespace SmartLock
                     break;
             }
 
-            // 4) Return A-Z Key.
+            // Return A-Z Key.
             if (flag)
                 return;
 
-            // 3) Number-Key 판별.
+            // Number-Key 판별.
             switch (_virtualKey)
             {
                 // The top-row digits and the keypad digits are different virtual codes but share
@@ -368,11 +366,11 @@ namespace SmartLock
                     break;
             }
 
-            // 4) Return Number-Key.
+            // Return Number-Key.
             if (flag)
                 return;
 
-            // 3) Etc-Key 판별.
+            // Etc-Key 판별.
             switch (_virtualKey)
             {
                 // Last group: a code that matches none of these cases leaves every list unchanged,
@@ -547,7 +545,7 @@ namespace SmartLock
         #region Direct Lock & Unlock
 
         /// <summary>
-        /// [!] Set Control Visible.
+        /// Set Control Visible.
         /// </summary>
         /// <returns> Void </returns>
         private void Set_Control_Visible()
@@ -591,7 +589,7 @@ namespace SmartLock
         }
 
         /// <summary>
-        /// [!] Set Control Text.
+        /// Set Control Text.
         /// </summary>
         /// <returns> Void </returns>
         private void Set_Control_Text()
@@ -613,7 +611,7 @@ namespace SmartLock
         }
 
         /// <summary>
-        /// [!] Refresh Direct Lock & Unlock View.
+        /// Refresh Direct Lock & Unlock View.
         /// </summary>
         /// <returns> Void </returns>
         private void Refresh_DirectLock_View()
@@ -623,7 +621,7 @@ namespace SmartLock
         }
 
         /// <summary>
-        /// [!] Apply Direct Lock & Unlock State: the option list is usable only while no direct
+        /// Apply Direct Lock & Unlock State: the option list is usable only while no direct
         /// lock or unlock runs.
         /// </summary>
         /// <returns> Void </returns>
@@ -633,9 +631,9 @@ namespace SmartLock
         }
 
         /// <summary>
-        /// [!] Add Work Item.
+        /// Add Work Item.
         /// </summary>
-        /// <param name="_VKey"> input Virtual Key [!] </param>
+        /// <param name="_VKey"> input Virtual Key </param>
         /// <returns> Void </returns>
         private void FixKeyBoard(int _VKey, bool _work)
         {
@@ -653,7 +651,7 @@ namespace SmartLock
         #region Window Tasks
 
         /// <summary>
-        /// [!] Control Variables.
+        /// Control Variables.
         /// </summary>
         /// <param></param>
         /// <returns> Void </returns>
@@ -669,7 +667,7 @@ namespace SmartLock
         }
 
         /// <summary>
-        /// [!] Enalbe Tray-Icon.
+        /// Enable Tray-Icon.
         /// </summary>
         /// <param></param>
         /// <returns> Void </returns>
@@ -682,7 +680,7 @@ namespace SmartLock
         }
 
         /// <summary>
-        /// [!] Disable Tray-Icon.
+        /// Disable Tray-Icon.
         /// </summary>
         /// <param></param>
         /// <returns> Void </returns>
