@@ -635,7 +635,7 @@ namespace SmartLock
         /// </summary>
         /// <param name="_VKey"> input Virtual Key </param>
         /// <returns> Void </returns>
-        private void FixKeyBoard(int _VKey, bool _work)
+        private void Add_Work(int _VKey, bool _work)
         {
             // Concatenating the enum with a string writes its member name, or the plain number
             // when the code is not a defined member. The suffix marks the entry as a lock (true)

@@ -18,7 +18,7 @@ namespace SmartLock
         /// Decides whether a key press should be swallowed. Modifier state is read from WPF's
         /// keyboard state, not from the hook data, so it reflects what is held when this runs.
         /// </summary>
-        private static bool Check_NonDisableKeyBoard(int vkCode)
+        private static bool IsKeyDisabled(int vkCode)
         {
             bool isCtrl = false;
             bool isAlt = false;
@@ -201,7 +201,7 @@ namespace SmartLock
             return CallNextHookEx(_mouseHookID, nCode, wParam, lParam);
         }
 
-        private void TrayIcon_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void _Tray_Icon_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             Disable_TrayIcon();
         }

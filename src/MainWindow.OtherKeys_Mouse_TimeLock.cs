@@ -576,11 +576,11 @@ namespace SmartLock
         void OnDurationTimeLock_Tick(Object sender, EventArgs e)
         {
             duration_time_lock_tick  = DateTime.Now;
-            duration_time_lock_ratio = duration_time_lock_tick - duration_time_lock_start_date;
+            duration_time_lock_elapsed = duration_time_lock_tick - duration_time_lock_start_date;
 
             // Uses >= so a tick landing exactly on the end still releases. For example, a start at
             // 10:00:00 with 00:30:00 ends on the first tick at or after 10:30:00.
-            if( duration_time_lock_ratio >= duration_time_lock_duration )
+            if( duration_time_lock_elapsed >= duration_time_lock_duration )
             {
                 // Restores the same controls that the start handler disabled, mirroring the cancel
                 // path.
@@ -603,7 +603,7 @@ namespace SmartLock
             {
                 // Remaining time is duration minus elapsed. For example, 02:30:00 minus 00:45:10
                 // leaves 01:44:50, shown as "1 hours 44 minutes 50 seconds."
-                left_time = duration_time_lock_duration - duration_time_lock_ratio;
+                left_time = duration_time_lock_duration - duration_time_lock_elapsed;
 
                 // Hours is the hours component, not TotalHours, so a span of a day or more would
                 // not show its days.

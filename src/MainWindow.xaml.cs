@@ -34,7 +34,7 @@ namespace SmartLock
         private DateTime duration_time_lock_start_date;
         private DateTime duration_time_lock_tick;
         private TimeSpan duration_time_lock_duration;
-        private TimeSpan duration_time_lock_ratio;
+        private TimeSpan duration_time_lock_elapsed;
         private TimeSpan left_time;
         private readonly DispatcherTimer timer_Timelock = new DispatcherTimer();
 
@@ -362,7 +362,7 @@ namespace SmartLock
 
             // 트레이 아이콘 설정
             _Tray_Icon.Icon = new Icon($"{System.Windows.Forms.Application.StartupPath}" + Strings.Icon_Tray);
-            _Tray_Icon.MouseClick += TrayIcon_MouseDoubleClick;
+            _Tray_Icon.MouseClick += _Tray_Icon_MouseClick;
 
             // Tray Icon 시작시에는 꺼두고 시작
             _Tray_Icon.Visible = false;
@@ -545,7 +545,7 @@ namespace SmartLock
                 KBDLLHOOKSTRUCT kbdStruct = (KBDLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(KBDLLHOOKSTRUCT));
 
                 // In "lock now" mode, the next key pressed is itself recorded as disabled and
-                // listed by FixKeyBoard, and it is never delivered.
+                // listed by Add_Work, and it is never delivered.
                 if (Curr_State._Direct_Lock_Unlock == Variables.DirectLockUnlock.Now_Lock_Being)
                 {
                     // Second event of the same press: it is swallowed without locking the key
@@ -556,7 +556,7 @@ namespace SmartLock
                         return (IntPtr)1;
                     }
                     SetKeyboard_Disable_Or_Enable(Convert.ToInt32(kbdStruct.vkCode), true);
-                    FixKeyBoard(Convert.ToInt32(kbdStruct.vkCode), true);
+                    Add_Work(Convert.ToInt32(kbdStruct.vkCode), true);
                     if (_lockToggle == 0)
                     {
                         _lockToggle = 1;
@@ -575,7 +575,7 @@ namespace SmartLock
                         return (IntPtr)1;
                     }
                     SetKeyboard_Disable_Or_Enable(Convert.ToInt32(kbdStruct.vkCode), false);
-                    FixKeyBoard(Convert.ToInt32(kbdStruct.vkCode), false);
+                    Add_Work(Convert.ToInt32(kbdStruct.vkCode), false);
                     if (_unlockToggle == 0)
                     {
                         _unlockToggle = 1;
@@ -586,9 +586,9 @@ namespace SmartLock
                     }
                     return (IntPtr)1;
                 }
-                // When Check_NonDisableKeyBoard reports true for this code, the event is dropped
+                // When IsKeyDisabled reports true for this code, the event is dropped
                 // here, ahead of modifier handling.
-                if (Check_NonDisableKeyBoard(Convert.ToInt32(kbdStruct.vkCode)))
+                if (IsKeyDisabled(Convert.ToInt32(kbdStruct.vkCode)))
                 {
                     return (IntPtr)1;
                 }

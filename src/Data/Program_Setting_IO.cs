@@ -811,19 +811,18 @@ namespace SmartLock.Data
             // all four afterwards, not just the chosen one.
             bool _Is_ProgramData  = this.Test_OfProgramDataFolder();
             bool _Is_LocalAppSpecial  = this.Test_OfLocalAppSpecialUserFolder();
-            bool _Is_LocSpecial  = this.Test_OfLocalSpecialUserFolder();
-            bool _Is_LocalApp  = this.Test_OfLocalAppUserFolder();
+            bool _Is_Personal  = this.Test_OfPersonalFolder();
+            bool _Is_PublicDocuments  = this.Test_OfPublicDocumentsFolder();
             
 
             // Priority order is ProgramData, then Public Documents, then LocalApplicationData,
-            // then Personal. The local names do not match the folders their probes test:
-            // _Is_LocalApp covers Public Documents.
+            // then Personal.
             if ( _Is_ProgramData )
             {
                 Program_Settings.Basic_DataFolder_Path = ("C:\\ProgramData\\");
                 this.Delete_WritbleTest_FolderFile();
             }
-            else if ( _Is_LocalApp )
+            else if ( _Is_PublicDocuments )
             {
                 Program_Settings.Basic_DataFolder_Path = ("C:\\Users\\Public\\Documents\\");
                 this.Delete_WritbleTest_FolderFile();
@@ -836,7 +835,7 @@ namespace SmartLock.Data
                 Program_Settings.Basic_DataFolder_Path = (Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Program\\");
                 this.Delete_WritbleTest_FolderFile();
             }
-            else if ( _Is_LocSpecial )
+            else if ( _Is_Personal )
             {
                 Program_Settings.Basic_DataFolder_Path = (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Program\\");
                 this.Delete_WritbleTest_FolderFile();
@@ -856,7 +855,7 @@ namespace SmartLock.Data
         /// Probes the Personal folder. Returns true only if the test folder can be recreated and a
         /// file written inside it; any exception counts as not writable.
         /// </summary>
-        bool Test_OfLocalSpecialUserFolder()
+        bool Test_OfPersonalFolder()
         {
             string folder_path          = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\_WritbleTest_";
             string file_path            = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\_WritbleTest_\\A";
@@ -1154,9 +1153,9 @@ namespace SmartLock.Data
 
 
         /// <summary>
-        /// Same probe against the fixed Public Documents path, despite the method name.
+        /// Same probe against the fixed Public Documents path.
         /// </summary>
-        bool Test_OfLocalAppUserFolder()
+        bool Test_OfPublicDocumentsFolder()
         {
             string folder_path          = "C:\\Users\\Public\\Documents\\_WritbleTest_";
             string file_path            = "C:\\Users\\Public\\Documents\\_WritbleTest_\\A";
