@@ -585,19 +585,19 @@ namespace SmartLock
             {
                 // Two codes map to the right-button box and two to the middle-button box, so
                 // either code of a pair updates the same box.
-                case 516:
+                case (int)Variables.Virtual_Mouse.WM_RBUTTONDOWN:
                     checkBox = chkMouse_Right;
                     break;
-                case 517:
+                case (int)Variables.Virtual_Mouse.WM_RBUTTONUP:
                     checkBox = chkMouse_Right;
                     break;
-                case 519:
+                case (int)Variables.Virtual_Mouse.WM_MBUTTONDOWN:
                     checkBox = chkMouse_Middle;
                     break;
-                case 520:
+                case (int)Variables.Virtual_Mouse.WM_MBUTTONUP:
                     checkBox = chkMouse_Middle;
                     break;
-                case 522:
+                case (int)Variables.Virtual_Mouse.WM_MOUSEWHEEL:
                     checkBox = chkMouse_Wheel;
                     break;
                 default:
