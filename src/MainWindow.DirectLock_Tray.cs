@@ -642,7 +642,7 @@ namespace SmartLock
             // or an unlock (false) action.
             if (_work)
                 this.lbDirectLock_Work.Items.Add(((Variables.Virtual_Key)_VKey) + " 잠금");
-            else if (!_work)
+            else
                 this.lbDirectLock_Work.Items.Add(((Variables.Virtual_Key)_VKey) + " 잠금 해제");
         }
 

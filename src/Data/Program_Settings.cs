@@ -22,15 +22,15 @@ namespace SmartLock.Data
         static Program_Settings()
         {
             Basic_DataFolder_Path = "C:\\Users\\Public\\Programs\\MacroKeyLock_Program";
-            ProgramSettings_PathFilename = @"" + "C:\\Users\\Public\\Programs\\MacroKeyLock_Program" +
+            ProgramSettings_PathFilename = "C:\\Users\\Public\\Programs\\MacroKeyLock_Program" +
                                            "\\Program_Settings.txt";
-            OptionMenuSettings_PathFilename = @"" + "C:\\Users\\Public\\Programs\\MacroKeyLock_Program" +
+            OptionMenuSettings_PathFilename = "C:\\Users\\Public\\Programs\\MacroKeyLock_Program" +
                                               "\\OptionMenu_Settings.txt";
-            LockCombinationKey_PathFilename = @"" + "C:\\Users\\Public\\Programs\\MacroKeyLock_Program" +
+            LockCombinationKey_PathFilename = "C:\\Users\\Public\\Programs\\MacroKeyLock_Program" +
                                               "\\Lock_Combination_Key_1.txt";
-            SmartToggleKey_PathFilename = @"" + "C:\\Users\\Public\\Programs\\MacroKeyLock_Program" +
+            SmartToggleKey_PathFilename = "C:\\Users\\Public\\Programs\\MacroKeyLock_Program" +
                                           "\\Smart_Toggle_Key_1.txt";
-            UseTip_SignFile_PathFilename = @"" + "C:\\Users\\Public\\Programs\\MacroKeyLock_Program\\[NOT_DELETE]";
+            UseTip_SignFile_PathFilename = "C:\\Users\\Public\\Programs\\MacroKeyLock_Program\\[NOT_DELETE]";
 
             _Is_Start_EveOptionMenu = true;
             _Is_StartProgram = true;

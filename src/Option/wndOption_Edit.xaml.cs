@@ -59,18 +59,15 @@ namespace SmartLock.Option
             // Initialize_Control assigns the stored values.
             if (is_LoadForm)
             {
-                if (is_LoadForm)
-                {
-                    // The cast throws if IsChecked is null, so these checkboxes must stay
-                    // two-state.
-                    Program_Settings._Is_Start_EveOptionMenu = (bool)chkStart_EveOption.IsChecked;
+                // The cast throws if IsChecked is null, so these checkboxes must stay
+                // two-state.
+                Program_Settings._Is_Start_EveOptionMenu = (bool)chkStart_EveOption.IsChecked;
 
-                    Program_Settings._Is_StartProgram        = (bool)chkStartProgram  .IsChecked;
-                    // Registration follows the checkbox on every save, so the Run key matches
-                    // _Is_StartProgram even if it was changed outside the app.
-                    if (chkStartProgram.IsChecked == true) { Start_Program starter = new Start_Program(); starter.Register_StartProgram("SmartLock"); }
-                    if (chkStartProgram.IsChecked == false) { Start_Program starter = new Start_Program(); starter.Unregister_StartProgram("SmartLock"); }
-                }
+                Program_Settings._Is_StartProgram        = (bool)chkStartProgram  .IsChecked;
+                // Registration follows the checkbox on every save, so the Run key matches
+                // _Is_StartProgram even if it was changed outside the app.
+                if (chkStartProgram.IsChecked == true) { Start_Program starter = new Start_Program(); starter.Register_StartProgram("SmartLock"); }
+                if (chkStartProgram.IsChecked == false) { Start_Program starter = new Start_Program(); starter.Unregister_StartProgram("SmartLock"); }
             }
 
             DialogResult = true;
