@@ -540,7 +540,7 @@ namespace SmartLock
             // A negative nCode must be passed straight on without inspecting lParam.
             if (nCode >= 0)
             {
-                bool mdYES = false;
+                bool isSmartKey = false;
 
                 KBDLLHOOKSTRUCT kbdStruct = (KBDLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(KBDLLHOOKSTRUCT));
 
@@ -595,8 +595,8 @@ namespace SmartLock
 
                 // A smart key flips the lock state of its toggle key instead of being blocked, and
                 // the event is still passed on afterwards.
-                mdYES = Is_SmartKey_Pressed(Convert.ToInt32(kbdStruct.vkCode));
-                if (mdYES)
+                isSmartKey = Is_SmartKey_Pressed(Convert.ToInt32(kbdStruct.vkCode));
+                if (isSmartKey)
                 {
                     // Second event of the same press: it is passed on without a flip, so the flip
                     // below happens once per press and the key is not left held down.
@@ -607,12 +607,12 @@ namespace SmartLock
                     }
                     // The smart key is first mapped to its toggle key by Get_ToggleKey, so the
                     // state is read and flipped for that code.
-                    int skCode = Get_ToggleKey(Convert.ToInt32(kbdStruct.vkCode));
-                    bool mdLock = !Is_Key_Unlocked(skCode);
+                    int toggleKey = Get_ToggleKey(Convert.ToInt32(kbdStruct.vkCode));
+                    bool isLocked = !Is_Key_Unlocked(toggleKey);
 
                     // Inverts the current state. For example, if the code is currently locked it
                     // becomes unlocked, and the reverse.
-                    SetKeyboard_Disable_Or_Enable(skCode, !mdLock);
+                    SetKeyboard_Disable_Or_Enable(toggleKey, !isLocked);
 
                     if (_modifierToggle == 0)
                     {
