@@ -42,7 +42,7 @@ namespace SmartLock
         /// </summary>
         /// <param name="_VKey"> _VKey </param>
         /// <returns> Void </returns>
-        private void Is_Key(int _VKey)
+        private void Sort_Key_IntoDisableList(int _VKey)
         {
             bool flag = false;
 
